@@ -1,0 +1,24 @@
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+namespace SerialSignCommunicator
+{
+    class AcknowledgeRecord : BlankReceivedRecord
+    {
+        public override string ToString()
+        {
+            return "Acknowledge";
+        }
+
+        public override EMCRecordType GetRecordType()
+        {
+            return EMCRecordType.Acknowledge;
+        }
+
+        public AcknowledgeRecord()
+            : base()
+        {
+
+        }
+    }
+}

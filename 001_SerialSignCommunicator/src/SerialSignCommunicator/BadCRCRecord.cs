@@ -1,0 +1,23 @@
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+namespace SerialSignCommunicator
+{
+    class BadCRCRecord : BlankReceivedRecord
+    {
+        public override string ToString()
+        {
+            return "Bad CRC";
+        }
+        public override EMCRecordType GetRecordType()
+        {
+            return EMCRecordType.BadCRC;
+        }
+
+        public BadCRCRecord()
+            : base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.IO;
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+namespace SerialSignCommunicator
+{
+    class DuplicateFileRecord : BlankReceivedRecord
+    {
+        public DuplicateFileRecord() : base()
+        {
+
+        }
+        public override EMCRecordType GetRecordType() 
+        {
+            return EMCRecordType.DuplicateFile;
+        }
+
+        public override string ToString()
+        {
+            return "Duplicate File";
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace SerialSignCommunicator
+{
+    public class EMCRecordInvalidCRCReceived : Exception
+    {
+        public EMCRecordInvalidCRCReceived(string message)
+            : base(message)
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,23 @@
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+namespace SerialSignCommunicator
+{
+    class FlashSpaceNack : BlankReceivedRecord
+    {
+        public override string ToString()
+        {
+            return "Flash Space Nack";
+        }
+        public override EMCRecordType GetRecordType()
+        {
+            return EMCRecordType.FlashSpaceNack;
+        }
+
+        public FlashSpaceNack()
+            : base()
+        {
+
+        }
+    }
+}

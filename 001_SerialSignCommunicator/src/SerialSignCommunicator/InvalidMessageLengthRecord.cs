@@ -1,0 +1,25 @@
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+
+namespace SerialSignCommunicator
+{
+    class InvalidMessageLengthRecord : BlankReceivedRecord
+    {
+        public override string ToString()
+        {
+            return "Invalid Message Length";
+        }
+
+        public override EMCRecordType GetRecordType()
+        {
+            return EMCRecordType.InvalidMessageLength;
+        }
+
+        public InvalidMessageLengthRecord()
+            : base()
+        {
+
+        }
+    }
+}

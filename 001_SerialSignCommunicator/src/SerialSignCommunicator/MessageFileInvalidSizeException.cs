@@ -1,0 +1,13 @@
+using System.IO.Ports;
+using System;
+
+namespace SerialSignCommunicator
+{
+    class MessageFileInvalidSizeException : Exception
+    {
+        public MessageFileInvalidSizeException() : base()
+        {
+
+        }
+    }
+}

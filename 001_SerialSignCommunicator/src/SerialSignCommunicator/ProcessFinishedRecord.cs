@@ -1,0 +1,23 @@
+using System.IO.Ports;
+using ICSharpCode.SharpZipLib.Checksums;
+
+namespace SerialSignCommunicator
+{
+    public class ProcessFinishedRecord : BlankReceivedRecord
+    {
+        public ProcessFinishedRecord()
+            : base()
+        {
+
+        }
+        public override EMCRecordType GetRecordType()
+        {
+            return EMCRecordType.ProcessingFinished;
+        }
+
+        public override string ToString()
+        {
+            return "Process Finished";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.IO.Ports;
+using System;
+
+namespace SerialSignCommunicator
+{
+    class SignCommunicationTimeOutException : Exception
+    {
+        public SignCommunicationTimeOutException()
+        {
+
+        }
+    }
+}
