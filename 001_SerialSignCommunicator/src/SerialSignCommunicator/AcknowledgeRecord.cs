@@ -1,5 +1,5 @@
 using System.IO.Ports;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace SerialSignCommunicator
 {

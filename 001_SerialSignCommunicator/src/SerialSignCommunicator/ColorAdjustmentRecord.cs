@@ -2,7 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Collections.Generic;
 using System.Linq;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace SerialSignCommunicator
 {

@@ -1,6 +1,6 @@
 using System.IO;
 using System.IO.Ports;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace SerialSignCommunicator
 {

@@ -2,7 +2,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Collections.Generic;
 using System.Linq;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using System;
 using System.Xml;
 using SolviTra;
@@ -190,7 +190,7 @@ namespace SerialSignCommunicator
                     do
                     {
                         bytesRead = fs.Read(buffer, 0, 1024);
-                        crc32.Update(buffer, 0, bytesRead);
+                        crc32.Update(new ArraySegment<byte>(buffer, 0, bytesRead));
                     } while (bytesRead != 0);
                 }
             }

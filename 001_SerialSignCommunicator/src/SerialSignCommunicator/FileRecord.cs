@@ -2,7 +2,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Collections.Generic;
 using System.Linq;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using SolviTra;
 
 namespace SerialSignCommunicator

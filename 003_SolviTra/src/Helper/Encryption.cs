@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 
 using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 
 namespace SolviTra
