@@ -413,10 +413,6 @@ namespace SerialSignCommunicator
       if (record.m_CRC != iCrc)
       {
         record = null;
-        if (m_BadCRCReceived != null)
-        {
-          m_BadCRCReceived(this, new EventArgs());
-        }
         throw new EMCRecordInvalidCRCReceived("Received Bad CRC");        
       }
       HeaderRecord headerRecord = record as HeaderRecord;
@@ -924,10 +920,10 @@ namespace SerialSignCommunicator
     {
       SendScheduleTaskParameters parameters = new SendScheduleTaskParameters(schedulerFilePath,messageFilePaths);
       
-      Thread sendScheduleThread = new Thread(SendScheduleTask);
-      sendScheduleThread.SetApartmentState(ApartmentState.STA);
-      sendScheduleThread.Name = "Send Schedule Thread";
-      sendScheduleThread.Start(parameters);
+      m_SendScheduleThread = new Thread(SendScheduleTask);
+      m_SendScheduleThread.SetApartmentState(ApartmentState.STA);
+      m_SendScheduleThread.Name = "Send Schedule Thread";
+      m_SendScheduleThread.Start(parameters);
     }
 
     private void ResetTask()
