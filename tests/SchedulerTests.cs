@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Scheduler;
+using SolviTra;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("Database")]
+    public class SchedulerTests
+    {
+        [Fact]
+        public void SchedPageEditsWeekDaysAndTimeLimits()
+        {
+            WinForms.Run(() =>
+            {
+                Schedule schedule = new Schedule();
+                int changes = 0;
+                using (Form host = new Form())
+                {
+                    SchedPage page = new SchedPage();
+                    host.Controls.Add(page);
+                    page.Schedule = schedule;
+                    page.ValueChanged += (s, e) => changes++;
+                    host.Show();
+
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkDWMon"));
+                    Assert.Equal(0x7f & ~(1 << (int)DayOfWeek.Monday), schedule.WeekDays);
+
+                    WinForms.Answer<TimeOfDay>(dialog =>
+                    {
+                        dialog.TimeValue = new TimeSpan(8, 0, 0);
+                        WinForms.Get<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkTimeFrom1"));
+                    TimeLimit limit = (TimeLimit)Assert.Single(schedule.TimeLimits);
+                    Assert.Equal(new TimeSpan(8, 0, 0), limit.FromTime);
+
+                    WinForms.Answer<TimeOfDay>(dialog =>
+                    {
+                        dialog.TimeValue = new TimeSpan(7, 0, 0);
+                        WinForms.Get<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkTimeThru1"));
+                    Assert.Equal(new TimeSpan(9, 0, 0), limit.ThruTime);
+
+                    WinForms.Answer<TimeOfDay>(dialog => WinForms.Get<Button>(dialog, "btnNone").PerformClick());
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkTimeFrom1"));
+                    Assert.Empty(schedule.TimeLimits);
+                    Assert.Equal("None", WinForms.Get<LinkLabel>(page, "lnkTimeFrom1").Text);
+
+                    WinForms.Answer<Calendar>(dialog =>
+                    {
+                        dialog.SelectedDate = new DateTime(2030, 5, 1);
+                        WinForms.Get<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkDateFrom"));
+                    Assert.Equal(new DateTime(2030, 5, 1), schedule.DateFrom);
+                    Assert.Equal(schedule.DateFrom, schedule.DateThru);
+                }
+                Assert.Equal(5, changes);
+            });
+        }
+
+        [Fact]
+        public void ScheduleRulesDecideWhatPlays()
+        {
+            Schedule schedule = new Schedule();
+            schedule.WeekDays = 1 << (int)DayOfWeek.Monday;
+            DateTime monday = new DateTime(2030, 5, 6, 10, 0, 0);
+            Assert.True(schedule.Includes(monday));
+            Assert.False(schedule.Includes(monday.AddDays(1)));
+
+            TimeLimit limit = new TimeLimit();
+            limit.FromTime = new TimeSpan(9, 0, 0);
+            limit.ThruTime = new TimeSpan(10, 0, 0);
+            schedule.TimeLimits.Add(limit);
+            Assert.True(limit.Includes(monday.AddMinutes(-1)));
+            Assert.False(limit.Includes(monday));
+            Assert.False(schedule.Includes(monday));
+            limit.FromTime = TimeSpan.MinValue;
+            Assert.Equal(TimeSpan.MinValue, limit.ThruTime);
+            Assert.True(schedule.Includes(monday));
+
+            schedule.DateFrom = monday.Date;
+            schedule.DateThru = monday.Date.AddDays(7);
+            Assert.True(schedule.IncludesDate(monday));
+            Assert.False(schedule.IncludesDate(monday.AddDays(7)));
+            Assert.False(schedule.IncludesDate(monday.AddDays(-1)));
+            Assert.False(schedule.Expired);
+            schedule.DateThru = DateTime.Today;
+            Assert.True(schedule.Expired);
+            schedule.DateFrom = DateTime.MinValue;
+            Assert.Equal(DateTime.MinValue, schedule.DateThru);
+        }
+
+        [Fact]
+        public void SchedulesSurviveSaveAndLoad()
+        {
+            using (new TempDatabase())
+            {
+                Schedule schedule = new Schedule();
+                schedule.WeekDays = 0x3e;
+                schedule.DateFrom = new DateTime(2030, 1, 1);
+                schedule.DateThru = new DateTime(2030, 2, 1);
+                TimeLimit limit = new TimeLimit();
+                limit.FromTime = new TimeSpan(6, 30, 0);
+                limit.ThruTime = new TimeSpan(18, 0, 0);
+                schedule.TimeLimits.Add(limit);
+                schedule.TimeLimits.Add(new TimeLimit { FromTime = TimeSpan.MinValue });
+                Schedules schedules = new Schedules(new Schedules(), "Week", "Shop", false);
+                schedules.SchedList.Add(schedule);
+                schedules.SaveXmlFile();
+
+                Schedules loaded = Schedules.LoadXmlFile(Common.DatabasePath("Scheduler", "Week" + Common.ExtnSchedXml));
+                Assert.Equal("Week", loaded.Name);
+                Assert.Equal("Shop", loaded.GroupName);
+                Assert.False(loaded.Active);
+                Schedule back = (Schedule)Assert.Single(loaded.SchedList);
+                Assert.Equal(0x3e, back.WeekDays);
+                Assert.Equal(new DateTime(2030, 2, 1), back.DateThru);
+                TimeLimit backLimit = (TimeLimit)Assert.Single(back.TimeLimits);
+                Assert.Equal(new TimeSpan(18, 0, 0), backLimit.ThruTime);
+
+                Assert.Empty(Schedules.GetScheduledMessageList());
+            }
+        }
+    }
+}
