@@ -44,6 +44,7 @@ namespace SolviTra
         public ColorValue(string value)
         {
             Value = GetHexValue(value);
+            Alpha = 0xff;
         }
 
         public override Elements Element
