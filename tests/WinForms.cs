@@ -55,6 +55,40 @@ namespace Tests
             return (T)owner.Controls.Find(name, true)[0];
         }
 
+        public static ToolStripMenuItem Menu(Form form, string name)
+        {
+            return Find(form.MainMenuStrip.Items, name);
+        }
+
+        private static ToolStripMenuItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+                if (menuItem != null && (menuItem.Name == name || (menuItem = Find(menuItem.DropDownItems, name)) != null))
+                {
+                    return menuItem;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A private field of a screen, such as a PhaseBars menu item.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Raise an event of a control as the control itself raises it.
+        /// </summary>
+        public static void Raise(object owner, string eventName, EventArgs e)
+        {
+            Field<Delegate>(owner, eventName).DynamicInvoke(owner, e);
+        }
+
         public static void Click(LinkLabel link)
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)

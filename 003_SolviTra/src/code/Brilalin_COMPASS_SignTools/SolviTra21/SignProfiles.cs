@@ -98,6 +98,7 @@ namespace SolviTra
 					signProfile.SignColor = signParams.SignColor;
 					signProfile.PixelHeight = signParams.SignHeight;
 					signProfile.PixelWidth = signParams.SignWidth;
+					signProfile.FrameRate = 30;
 					signProfile.Tile = signParams.Tile;
 
 					signProfile.Selected = true;

@@ -1,0 +1,209 @@
+namespace SolviTra
+{
+    partial class MainForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileOpen = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileSave = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileSaveAs = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.mnuFileExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLayer = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLayerNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuToolsSignProfiles = new System.Windows.Forms.ToolStripMenuItem();
+            this.splitMain = new System.Windows.Forms.SplitContainer();
+            this.pnlViewer = new System.Windows.Forms.Panel();
+            this.signViewer = new SolviTra.SignViewer();
+            this.pnlPhaseBars = new System.Windows.Forms.Panel();
+            this.menuStrip.SuspendLayout();
+            this.splitMain.Panel1.SuspendLayout();
+            this.splitMain.Panel2.SuspendLayout();
+            this.splitMain.SuspendLayout();
+            this.pnlViewer.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFile,
+            this.mnuLayer,
+            this.mnuTools});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(800, 24);
+            this.menuStrip.TabIndex = 0;
+            // 
+            // mnuFile
+            // 
+            this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileNew,
+            this.mnuFileOpen,
+            this.mnuFileSave,
+            this.mnuFileSaveAs,
+            this.mnuFileSeparator,
+            this.mnuFileExit});
+            this.mnuFile.Name = "mnuFile";
+            this.mnuFile.Text = "&File";
+            // 
+            // mnuFileNew
+            // 
+            this.mnuFileNew.Name = "mnuFileNew";
+            this.mnuFileNew.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.mnuFileNew.Text = "&New";
+            this.mnuFileNew.Click += new System.EventHandler(this.mnuFileNew_Click);
+            // 
+            // mnuFileOpen
+            // 
+            this.mnuFileOpen.Name = "mnuFileOpen";
+            this.mnuFileOpen.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.mnuFileOpen.Text = "&Open...";
+            this.mnuFileOpen.Click += new System.EventHandler(this.mnuFileOpen_Click);
+            // 
+            // mnuFileSave
+            // 
+            this.mnuFileSave.Name = "mnuFileSave";
+            this.mnuFileSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.mnuFileSave.Text = "&Save";
+            this.mnuFileSave.Click += new System.EventHandler(this.mnuFileSave_Click);
+            // 
+            // mnuFileSaveAs
+            // 
+            this.mnuFileSaveAs.Name = "mnuFileSaveAs";
+            this.mnuFileSaveAs.Text = "Save &As...";
+            this.mnuFileSaveAs.Click += new System.EventHandler(this.mnuFileSaveAs_Click);
+            // 
+            // mnuFileSeparator
+            // 
+            this.mnuFileSeparator.Name = "mnuFileSeparator";
+            // 
+            // mnuFileExit
+            // 
+            this.mnuFileExit.Name = "mnuFileExit";
+            this.mnuFileExit.Text = "E&xit";
+            this.mnuFileExit.Click += new System.EventHandler(this.mnuFileExit_Click);
+            // 
+            // mnuLayer
+            // 
+            this.mnuLayer.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuLayerNew});
+            this.mnuLayer.Name = "mnuLayer";
+            this.mnuLayer.Text = "&Layer";
+            // 
+            // mnuLayerNew
+            // 
+            this.mnuLayerNew.Name = "mnuLayerNew";
+            this.mnuLayerNew.Text = "&New Layer...";
+            this.mnuLayerNew.Click += new System.EventHandler(this.mnuLayerNew_Click);
+            // 
+            // mnuTools
+            // 
+            this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuToolsSignProfiles});
+            this.mnuTools.Name = "mnuTools";
+            this.mnuTools.Text = "&Tools";
+            // 
+            // mnuToolsSignProfiles
+            // 
+            this.mnuToolsSignProfiles.Name = "mnuToolsSignProfiles";
+            this.mnuToolsSignProfiles.Text = "Sign &Profiles...";
+            this.mnuToolsSignProfiles.Click += new System.EventHandler(this.mnuToolsSignProfiles_Click);
+            // 
+            // splitMain
+            // 
+            this.splitMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitMain.Location = new System.Drawing.Point(0, 24);
+            this.splitMain.Name = "splitMain";
+            this.splitMain.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            // 
+            // splitMain.Panel1
+            // 
+            this.splitMain.Panel1.Controls.Add(this.pnlViewer);
+            // 
+            // splitMain.Panel2
+            // 
+            this.splitMain.Panel2.Controls.Add(this.pnlPhaseBars);
+            this.splitMain.Size = new System.Drawing.Size(800, 576);
+            this.splitMain.SplitterDistance = 360;
+            this.splitMain.TabIndex = 1;
+            // 
+            // pnlViewer
+            // 
+            this.pnlViewer.AutoScroll = true;
+            this.pnlViewer.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.pnlViewer.Controls.Add(this.signViewer);
+            this.pnlViewer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlViewer.Name = "pnlViewer";
+            this.pnlViewer.TabIndex = 0;
+            // 
+            // signViewer
+            // 
+            this.signViewer.Location = new System.Drawing.Point(8, 8);
+            this.signViewer.Name = "signViewer";
+            this.signViewer.TabIndex = 0;
+            this.signViewer.RedrawViewer += new System.EventHandler(this.signViewer_RedrawViewer);
+            this.signViewer.SelectChanged += new System.EventHandler(this.signViewer_RedrawViewer);
+            // 
+            // pnlPhaseBars
+            // 
+            this.pnlPhaseBars.AutoScroll = true;
+            this.pnlPhaseBars.BackColor = System.Drawing.SystemColors.Window;
+            this.pnlPhaseBars.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlPhaseBars.Name = "pnlPhaseBars";
+            this.pnlPhaseBars.TabIndex = 0;
+            // 
+            // MainForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(800, 600);
+            this.Controls.Add(this.splitMain);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "MainForm";
+            this.Text = "SolviTra";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.splitMain.Panel1.ResumeLayout(false);
+            this.splitMain.Panel2.ResumeLayout(false);
+            this.splitMain.ResumeLayout(false);
+            this.pnlViewer.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileOpen;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileSave;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileSaveAs;
+        private System.Windows.Forms.ToolStripSeparator mnuFileSeparator;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileExit;
+        private System.Windows.Forms.ToolStripMenuItem mnuLayer;
+        private System.Windows.Forms.ToolStripMenuItem mnuLayerNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuTools;
+        private System.Windows.Forms.ToolStripMenuItem mnuToolsSignProfiles;
+        private System.Windows.Forms.SplitContainer splitMain;
+        private System.Windows.Forms.Panel pnlViewer;
+        private SolviTra.SignViewer signViewer;
+        private System.Windows.Forms.Panel pnlPhaseBars;
+    }
+}

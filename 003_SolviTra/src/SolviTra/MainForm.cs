@@ -1,0 +1,418 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using SolviTra.Properties;
+
+namespace SolviTra
+{
+    /// <summary>
+    /// The editor's main window: the sign viewer, one PhaseBars per layer, and the menus
+    /// that open the message, layer and profile screens.
+    /// </summary>
+    public partial class MainForm : Form
+    {
+        #region Fields (1) 
+
+        private string m_MessageName;
+
+        #endregion Fields 
+
+        #region Constructors (1) 
+
+        public MainForm()
+        {
+            InitializeComponent();
+            signViewer.ScaleFactor = Settings.Default.ViewScale;
+
+            using (SignProfiles signProfiles = new SignProfiles())
+            {
+                signProfiles.LoadXmlFile();
+                Global.SignProfile = signProfiles.GetSignProfile();
+            }
+            NewMessage();
+        }
+
+        #endregion Constructors 
+
+        #region Methods (13) 
+
+        /// <summary>
+        /// Delete the resources that neither the open message nor a saved message uses (an import leaves some behind).
+        /// </summary>
+        public void CleanupResources()
+        {
+            ArrayList resourceList = new ArrayList();
+            string openMessage = Path.GetTempFileName();
+            try
+            {
+                Encryption.FileSave(openMessage, Global.SignMessage.WriteXmlFile());
+                ContentMedia.ResourceList(resourceList, openMessage);
+            }
+            finally
+            {
+                File.Delete(openMessage);
+            }
+            foreach (string messagePath in Directory.GetFiles(Common.DatabasePath("Messages", null), "*" + Common.ExtnSignMsg))
+            {
+                ContentMedia.ResourceList(resourceList, messagePath);
+            }
+            ArrayList used = new ArrayList();
+            foreach (string resource in resourceList)
+            {
+                used.Add(Path.GetFileName(resource.TrimEnd('/', '\\')));
+            }
+
+            string resources = Common.DatabasePath("Resources", null);
+            foreach (string path in Directory.GetFileSystemEntries(resources))
+            {
+                if (!used.Contains(Path.GetFileName(path)))
+                {
+                    if (Directory.Exists(path))
+                    {
+                        Directory.Delete(path, true);
+                    }
+                    else
+                    {
+                        File.Delete(path);
+                    }
+                }
+            }
+        }
+
+        private bool ConfirmDiscard()
+        {
+            return !Global.SignMessage.IsModified ||
+                Common.ShowConfirmMessage(this, "The message has changed. Discard the changes?");
+        }
+
+        private MessageLayer GetLayer(object phaseBars)
+        {
+            return (MessageLayer)Global.SignMessage.MessageLayers[((PhaseBars)phaseBars).LayerIndex];
+        }
+
+        private void NewMessage()
+        {
+            SignMessage signMessage = new SignMessage();
+            signMessage.SignProfile = Global.SignProfile;
+            SetMessage(signMessage, null);
+            signMessage.SelectedLayer = signMessage.CreateLayer(null, Elements.ContentText);
+            signMessage.IsModified = false;
+        }
+
+        private void OpenMessage(string name)
+        {
+            string xml = Encryption.FileLoad(Common.DatabasePath("Messages", name + Common.ExtnSignMsg));
+            SignMessage signMessage = new SignMessage(xml);
+            SetMessage(signMessage, name);
+            signMessage.IsModified = false;
+        }
+
+        private void SaveMessage(string name)
+        {
+            Encryption.FileSave(Common.DatabasePath("Messages", name + Common.ExtnSignMsg), Global.SignMessage.WriteXmlFile());
+            m_MessageName = name;
+            Global.SignMessage.IsModified = false;
+        }
+
+        private bool SaveMessageAs()
+        {
+            using (InputPrompt prompt = new InputPrompt("Message name:", true))
+            {
+                prompt.Input = m_MessageName;
+                if (prompt.ShowDialog(this) == DialogResult.OK)
+                {
+                    SaveMessage(prompt.Input);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private void SetMessage(SignMessage signMessage, string name)
+        {
+            if (Global.SignMessage != null)
+            {
+                Global.SignMessage.FramesChanged -= SignMessage_Changed;
+                Global.SignMessage.LayerSelected -= SignMessage_Changed;
+                Global.SignMessage.Modified -= SignMessage_Modified;
+            }
+            Global.SignMessage = signMessage;
+            m_MessageName = name;
+            signMessage.FramesChanged += SignMessage_Changed;
+            signMessage.LayerSelected += SignMessage_Changed;
+            signMessage.Modified += SignMessage_Modified;
+
+            signViewer.Initialize();
+            CreatePhaseBars();
+            UpdateTitle();
+        }
+
+        /// <summary>
+        /// Show the create layer dialog and add the layer it describes.
+        /// </summary>
+        private void ShowCreateLayer()
+        {
+            using (CreateLayer createLayer = new CreateLayer())
+            {
+                createLayer.InsertBefore = Global.MessageLayer != null;
+                if (createLayer.ShowDialog(this) == DialogResult.OK)
+                {
+                    SignMessage signMessage = Global.SignMessage;
+                    MessageLayer before = createLayer.InsertBefore ? Global.MessageLayer : null;
+                    MessageLayer messageLayer = signMessage.CreateLayer(before, createLayer.LayerType);
+                    int index = signMessage.MessageLayers.IndexOf(messageLayer);
+                    if (index > 0 && createLayer.StartAlign != StartAlign.None)
+                    {
+                        messageLayer.SetStartAlign(((MessageLayer)signMessage.MessageLayers[index - 1]).LayerContent, createLayer.StartAlign);
+                    }
+                    signMessage.SelectedLayer = messageLayer;
+                }
+            }
+        }
+
+        /// <summary>
+        /// One PhaseBars per layer, the top layer at the top, each wired to its layer.
+        /// </summary>
+        private void CreatePhaseBars()
+        {
+            while (pnlPhaseBars.Controls.Count > 0)
+            {
+                pnlPhaseBars.Controls[0].Dispose();
+            }
+            int count = Global.SignMessage.MessageLayers.Count;
+            for (int i = 0; i < count; i++)
+            {
+                PhaseBars phaseBars = new PhaseBars();
+                phaseBars.LayerIndex = i;
+                phaseBars.Top = (count - 1 - i) * phaseBars.Height;
+                phaseBars.GetFrames += PhaseBars_GetFrames;
+                phaseBars.SetFrames += PhaseBars_SetFrames;
+                phaseBars.GetAlign += PhaseBars_GetAlign;
+                phaseBars.SetAlign += PhaseBars_SetAlign;
+                phaseBars.Create += (s, e) => ShowCreateLayer();
+                phaseBars.Delete += PhaseBars_Delete;
+                phaseBars.MoveUp += (s, e) => MoveLayer(s, false);
+                phaseBars.MoveDown += (s, e) => MoveLayer(s, true);
+                phaseBars.SetCaption += PhaseBars_SetCaption;
+                phaseBars.Click += PhaseBars_Click;
+                pnlPhaseBars.Controls.Add(phaseBars);
+            }
+            UpdatePhaseBars();
+        }
+
+        private void UpdatePhaseBars()
+        {
+            if (pnlPhaseBars.Controls.Count != Global.SignMessage.MessageLayers.Count)
+            {
+                CreatePhaseBars();
+                return;
+            }
+            foreach (PhaseBars phaseBars in pnlPhaseBars.Controls)
+            {
+                GetLayer(phaseBars).UpdatePhaseBars(phaseBars);
+            }
+        }
+
+        private void RedrawViewer()
+        {
+            signViewer.DrawSignMessage(0, true);
+        }
+
+        private void UpdateTitle()
+        {
+            Text = string.Format("{0} - {1}{2}", Common.ProgramName, m_MessageName ?? "New Message",
+                Global.SignMessage.IsModified ? "*" : "");
+        }
+
+        #endregion Methods 
+
+        #region Event Handlers
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            Settings settings = Settings.Default;
+            if (settings.FormSize.Width > 0 && settings.FormSize.Height > 0)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Location = settings.FormLoc;
+                Size = settings.FormSize;
+            }
+            if (settings.FormMax)
+            {
+                WindowState = FormWindowState.Maximized;
+            }
+            if (settings.FormSplit > 0)
+            {
+                splitMain.SplitterDistance = settings.FormSplit;
+            }
+            RedrawViewer();
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!ConfirmDiscard())
+            {
+                e.Cancel = true;
+                return;
+            }
+            Settings settings = Settings.Default;
+            settings.FormMax = WindowState == FormWindowState.Maximized;
+            Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            settings.FormLoc = bounds.Location;
+            settings.FormSize = bounds.Size;
+            settings.FormSplit = splitMain.SplitterDistance;
+            settings.Save();
+        }
+
+        private void SignMessage_Changed(object sender, EventArgs e)
+        {
+            UpdatePhaseBars();
+            RedrawViewer();
+        }
+
+        private void SignMessage_Modified(object sender, EventArgs e)
+        {
+            UpdateTitle();
+        }
+
+        private void signViewer_RedrawViewer(object sender, EventArgs e)
+        {
+            RedrawViewer();
+        }
+
+        private void PhaseBars_GetFrames(object sender, FrameCountEventArgs e)
+        {
+            MessageLayer messageLayer = GetLayer(sender);
+            for (int i = 0; i < e.Phases.Length; i++)
+            {
+                e.Counts[i] = messageLayer.GetFrameCount(e.Phases[i]);
+            }
+        }
+
+        private void PhaseBars_SetFrames(object sender, FrameCountEventArgs e)
+        {
+            GetLayer(sender).SetFrameCounts(e.Phases, e.Counts);
+        }
+
+        private void PhaseBars_GetAlign(object sender, StartAlignEventArgs e)
+        {
+            e.StartAlign = GetLayer(sender).GetStartAlign();
+        }
+
+        private void PhaseBars_SetAlign(object sender, StartAlignEventArgs e)
+        {
+            int index = ((PhaseBars)sender).LayerIndex;
+            LayerContent linkTo = index > 0 ? ((MessageLayer)Global.SignMessage.MessageLayers[index - 1]).LayerContent : null;
+            GetLayer(sender).SetStartAlign(linkTo, e.StartAlign);
+            Global.SignMessage.IsModified = true;
+            Global.SignMessage.FrameCountChanged();
+        }
+
+        private void PhaseBars_Delete(object sender, EventArgs e)
+        {
+            Global.SignMessage.DeleteLayer(GetLayer(sender));
+            RedrawViewer();
+        }
+
+        private void MoveLayer(object phaseBars, bool moveDown)
+        {
+            Global.SignMessage.MoveLayer(GetLayer(phaseBars), moveDown);
+            CreatePhaseBars();
+            RedrawViewer();
+        }
+
+        private void PhaseBars_SetCaption(object sender, EventArgs e)
+        {
+            LayerContent layerContent = GetLayer(sender).LayerContent;
+            using (InputPrompt prompt = new InputPrompt("Layer caption:", false))
+            {
+                prompt.Input = layerContent.Caption;
+                if (prompt.ShowDialog(this) == DialogResult.OK)
+                {
+                    layerContent.Caption = prompt.Input;
+                    Global.SignMessage.IsModified = true;
+                    UpdatePhaseBars();
+                }
+            }
+        }
+
+        private void PhaseBars_Click(object sender, EventArgs e)
+        {
+            Global.SignMessage.SelectedLayer = GetLayer(sender);
+        }
+
+        private void mnuFileNew_Click(object sender, EventArgs e)
+        {
+            if (ConfirmDiscard())
+            {
+                NewMessage();
+                RedrawViewer();
+            }
+        }
+
+        private void mnuFileOpen_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmDiscard())
+            {
+                return;
+            }
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.InitialDirectory = Common.DatabasePath("Messages", null);
+                dialog.Filter = "Messages (*" + Common.ExtnSignMsg + ")|*" + Common.ExtnSignMsg;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenMessage(Path.GetFileNameWithoutExtension(dialog.FileName));
+                    RedrawViewer();
+                }
+            }
+        }
+
+        private void mnuFileSave_Click(object sender, EventArgs e)
+        {
+            if (m_MessageName == null)
+            {
+                SaveMessageAs();
+            }
+            else
+            {
+                SaveMessage(m_MessageName);
+            }
+        }
+
+        private void mnuFileSaveAs_Click(object sender, EventArgs e)
+        {
+            SaveMessageAs();
+        }
+
+        private void mnuFileExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void mnuLayerNew_Click(object sender, EventArgs e)
+        {
+            ShowCreateLayer();
+        }
+
+        private void mnuToolsSignProfiles_Click(object sender, EventArgs e)
+        {
+            using (SignProfiles signProfiles = new SignProfiles())
+            {
+                if (signProfiles.ShowDialog(this) == DialogResult.OK)
+                {
+                    Global.SignProfile = signProfiles.GetSignProfile();
+                    Global.SignMessage.SignProfile = Global.SignProfile;
+                    Global.SignMessage.FrameRate = Global.SignProfile.FrameRate;
+                    Global.SignMessage.IsModified = true;
+                    signViewer.Initialize();
+                    RedrawViewer();
+                }
+            }
+        }
+
+        #endregion Event Handlers
+    }
+}
