@@ -31,6 +31,14 @@ namespace SolviTra
             this.pnlViewer = new System.Windows.Forms.Panel();
             this.signViewer = new SolviTra.SignViewer();
             this.pnlPhaseBars = new System.Windows.Forms.Panel();
+            this.tabSide = new System.Windows.Forms.TabControl();
+            this.tabText = new System.Windows.Forms.TabPage();
+            this.grpText = new System.Windows.Forms.GroupBox();
+            this.tbxText = new System.Windows.Forms.TextBox();
+            this.btnInsertCode = new System.Windows.Forms.Button();
+            this.grpTimeTemp = new System.Windows.Forms.GroupBox();
+            this.cboFormat = new System.Windows.Forms.ComboBox();
+            this.cbxFlashColon = new System.Windows.Forms.CheckBox();
             this.menuStrip.SuspendLayout();
             this.splitMain.Panel1.SuspendLayout();
             this.splitMain.Panel2.SuspendLayout();
@@ -134,6 +142,7 @@ namespace SolviTra
             // splitMain.Panel1
             // 
             this.splitMain.Panel1.Controls.Add(this.pnlViewer);
+            this.splitMain.Panel1.Controls.Add(this.tabSide);
             // 
             // splitMain.Panel2
             // 
@@ -166,6 +175,88 @@ namespace SolviTra
             this.pnlPhaseBars.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlPhaseBars.Name = "pnlPhaseBars";
             this.pnlPhaseBars.TabIndex = 0;
+            // 
+            // tabSide
+            // 
+            this.tabSide.Controls.Add(this.tabText);
+            this.tabSide.Dock = System.Windows.Forms.DockStyle.Right;
+            this.tabSide.Name = "tabSide";
+            this.tabSide.SelectedIndex = 0;
+            this.tabSide.Size = new System.Drawing.Size(280, 360);
+            this.tabSide.TabIndex = 1;
+            // 
+            // tabText
+            // 
+            this.tabText.Controls.Add(this.grpTimeTemp);
+            this.tabText.Controls.Add(this.grpText);
+            this.tabText.Name = "tabText";
+            this.tabText.Padding = new System.Windows.Forms.Padding(3);
+            this.tabText.Text = "Text";
+            this.tabText.UseVisualStyleBackColor = true;
+            // 
+            // grpText
+            // 
+            this.grpText.Controls.Add(this.btnInsertCode);
+            this.grpText.Controls.Add(this.tbxText);
+            this.grpText.Enabled = false;
+            this.grpText.Location = new System.Drawing.Point(6, 6);
+            this.grpText.Name = "grpText";
+            this.grpText.Size = new System.Drawing.Size(260, 190);
+            this.grpText.TabIndex = 0;
+            this.grpText.TabStop = false;
+            this.grpText.Text = "Text Message";
+            // 
+            // tbxText
+            // 
+            this.tbxText.AcceptsReturn = true;
+            this.tbxText.Location = new System.Drawing.Point(8, 20);
+            this.tbxText.Multiline = true;
+            this.tbxText.Name = "tbxText";
+            this.tbxText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.tbxText.Size = new System.Drawing.Size(244, 130);
+            this.tbxText.TabIndex = 0;
+            this.tbxText.TextChanged += new System.EventHandler(this.tbxText_TextChanged);
+            // 
+            // btnInsertCode
+            // 
+            this.btnInsertCode.Location = new System.Drawing.Point(8, 156);
+            this.btnInsertCode.Name = "btnInsertCode";
+            this.btnInsertCode.Size = new System.Drawing.Size(100, 23);
+            this.btnInsertCode.TabIndex = 1;
+            this.btnInsertCode.Text = "Insert Code...";
+            this.btnInsertCode.UseVisualStyleBackColor = true;
+            this.btnInsertCode.Click += new System.EventHandler(this.btnInsertCode_Click);
+            // 
+            // grpTimeTemp
+            // 
+            this.grpTimeTemp.Controls.Add(this.cbxFlashColon);
+            this.grpTimeTemp.Controls.Add(this.cboFormat);
+            this.grpTimeTemp.Enabled = false;
+            this.grpTimeTemp.Location = new System.Drawing.Point(6, 202);
+            this.grpTimeTemp.Name = "grpTimeTemp";
+            this.grpTimeTemp.Size = new System.Drawing.Size(260, 80);
+            this.grpTimeTemp.TabIndex = 1;
+            this.grpTimeTemp.TabStop = false;
+            this.grpTimeTemp.Text = "Time/Temperature";
+            // 
+            // cboFormat
+            // 
+            this.cboFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboFormat.Location = new System.Drawing.Point(8, 20);
+            this.cboFormat.Name = "cboFormat";
+            this.cboFormat.Size = new System.Drawing.Size(160, 21);
+            this.cboFormat.TabIndex = 0;
+            this.cboFormat.SelectedIndexChanged += new System.EventHandler(this.cboFormat_SelectedIndexChanged);
+            // 
+            // cbxFlashColon
+            // 
+            this.cbxFlashColon.AutoSize = true;
+            this.cbxFlashColon.Location = new System.Drawing.Point(8, 50);
+            this.cbxFlashColon.Name = "cbxFlashColon";
+            this.cbxFlashColon.TabIndex = 1;
+            this.cbxFlashColon.Text = "Flash Colon";
+            this.cbxFlashColon.UseVisualStyleBackColor = true;
+            this.cbxFlashColon.CheckedChanged += new System.EventHandler(this.cbxFlashColon_CheckedChanged);
             // 
             // MainForm
             // 
@@ -205,5 +296,13 @@ namespace SolviTra
         private System.Windows.Forms.Panel pnlViewer;
         private SolviTra.SignViewer signViewer;
         private System.Windows.Forms.Panel pnlPhaseBars;
+        private System.Windows.Forms.TabControl tabSide;
+        private System.Windows.Forms.TabPage tabText;
+        private System.Windows.Forms.GroupBox grpText;
+        private System.Windows.Forms.TextBox tbxText;
+        private System.Windows.Forms.Button btnInsertCode;
+        private System.Windows.Forms.GroupBox grpTimeTemp;
+        private System.Windows.Forms.ComboBox cboFormat;
+        private System.Windows.Forms.CheckBox cbxFlashColon;
     }
 }

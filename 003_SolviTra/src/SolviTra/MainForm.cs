@@ -3,7 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using SolviTra.Properties;
+using SolviTra.Classes;
+using Settings = SolviTra.Properties.Settings;
 
 namespace SolviTra
 {
@@ -17,6 +18,8 @@ namespace SolviTra
 
         private string m_MessageName;
 
+        private bool m_LoadingEditor;
+
         #endregion Fields 
 
         #region Constructors (1) 
@@ -25,6 +28,10 @@ namespace SolviTra
         {
             InitializeComponent();
             signViewer.ScaleFactor = Settings.Default.ViewScale;
+            foreach (DynamicTextItem item in new DynamicTextItemCollection())
+            {
+                cboFormat.Items.Add(item);
+            }
 
             using (SignProfiles signProfiles = new SignProfiles())
             {
@@ -146,6 +153,7 @@ namespace SolviTra
 
             signViewer.Initialize();
             CreatePhaseBars();
+            LoadTextEditor();
             UpdateTitle();
         }
 
@@ -197,6 +205,7 @@ namespace SolviTra
                 phaseBars.MoveDown += (s, e) => MoveLayer(s, true);
                 phaseBars.SetCaption += PhaseBars_SetCaption;
                 phaseBars.Click += PhaseBars_Click;
+                phaseBars.TextEditor += PhaseBars_TextEditor;
                 pnlPhaseBars.Controls.Add(phaseBars);
             }
             UpdatePhaseBars();
@@ -269,7 +278,88 @@ namespace SolviTra
         private void SignMessage_Changed(object sender, EventArgs e)
         {
             UpdatePhaseBars();
+            LoadTextEditor();
             RedrawViewer();
+        }
+
+        /// <summary>
+        /// Show the selected text or time/temperature layer in the text editor.
+        /// </summary>
+        private void LoadTextEditor()
+        {
+            m_LoadingEditor = true;
+            ContentDynamicText dynamicText = Global.LayerContent as ContentDynamicText;
+            ContentText text = Global.LayerContent as ContentText;
+            grpText.Enabled = text != null;
+            tbxText.Lines = text != null ? text.GetTextChars() : new string[0];
+            grpTimeTemp.Enabled = dynamicText != null;
+            if (dynamicText != null)
+            {
+                foreach (DynamicTextItem item in cboFormat.Items)
+                {
+                    if (item.ItemType == dynamicText.FormatCodes.ItemType)
+                    {
+                        cboFormat.SelectedItem = item;
+                    }
+                }
+                cbxFlashColon.Checked = dynamicText.FlashColon;
+            }
+            m_LoadingEditor = false;
+        }
+
+        private void TextEdited()
+        {
+            Global.SignMessage.IsModified = true;
+            UpdatePhaseBars();
+            RedrawViewer();
+        }
+
+        private void tbxText_TextChanged(object sender, EventArgs e)
+        {
+            ContentText text = Global.LayerContent as ContentText;
+            if (!m_LoadingEditor && text != null)
+            {
+                text.SetTextChars(tbxText.Lines);
+                TextEdited();
+            }
+        }
+
+        private void btnInsertCode_Click(object sender, EventArgs e)
+        {
+            using (InsertCode insertCode = new InsertCode())
+            {
+                if (insertCode.ShowDialog(this) == DialogResult.OK)
+                {
+                    tbxText.SelectedText = insertCode.TextCode;
+                }
+            }
+        }
+
+        private void cboFormat_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ContentDynamicText dynamicText = Global.LayerContent as ContentDynamicText;
+            if (!m_LoadingEditor && dynamicText != null)
+            {
+                dynamicText.FormatCodes = (DynamicTextItem)cboFormat.SelectedItem;
+                TextEdited();
+            }
+        }
+
+        private void cbxFlashColon_CheckedChanged(object sender, EventArgs e)
+        {
+            ContentDynamicText dynamicText = Global.LayerContent as ContentDynamicText;
+            if (!m_LoadingEditor && dynamicText != null)
+            {
+                dynamicText.FlashColon = cbxFlashColon.Checked;
+                TextEdited();
+            }
+        }
+
+        private void PhaseBars_TextEditor(object sender, EventArgs e)
+        {
+            Global.SignMessage.SelectedLayer = GetLayer(sender);
+            tabSide.SelectedTab = tabText;
+            tbxText.Focus();
         }
 
         private void SignMessage_Modified(object sender, EventArgs e)
