@@ -25,6 +25,9 @@ namespace SolviTra
             this.mnuFileExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLayer = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLayerNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLayerColorFill = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLayerGradientFill = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLayerImageFill = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuToolsSignProfiles = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
@@ -39,6 +42,10 @@ namespace SolviTra
             this.grpTimeTemp = new System.Windows.Forms.GroupBox();
             this.cboFormat = new System.Windows.Forms.ComboBox();
             this.cbxFlashColon = new System.Windows.Forms.CheckBox();
+            this.tabDraw = new System.Windows.Forms.TabPage();
+            this.grpDraw = new System.Windows.Forms.GroupBox();
+            this.lblShape = new System.Windows.Forms.Label();
+            this.cboShape = new System.Windows.Forms.ComboBox();
             this.menuStrip.SuspendLayout();
             this.splitMain.Panel1.SuspendLayout();
             this.splitMain.Panel2.SuspendLayout();
@@ -109,7 +116,10 @@ namespace SolviTra
             // mnuLayer
             // 
             this.mnuLayer.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuLayerNew});
+            this.mnuLayerNew,
+            this.mnuLayerColorFill,
+            this.mnuLayerGradientFill,
+            this.mnuLayerImageFill});
             this.mnuLayer.Name = "mnuLayer";
             this.mnuLayer.Text = "&Layer";
             // 
@@ -118,6 +128,24 @@ namespace SolviTra
             this.mnuLayerNew.Name = "mnuLayerNew";
             this.mnuLayerNew.Text = "&New Layer...";
             this.mnuLayerNew.Click += new System.EventHandler(this.mnuLayerNew_Click);
+            // 
+            // mnuLayerColorFill
+            // 
+            this.mnuLayerColorFill.Name = "mnuLayerColorFill";
+            this.mnuLayerColorFill.Text = "&Color Fill...";
+            this.mnuLayerColorFill.Click += new System.EventHandler(this.mnuLayerColorFill_Click);
+            // 
+            // mnuLayerGradientFill
+            // 
+            this.mnuLayerGradientFill.Name = "mnuLayerGradientFill";
+            this.mnuLayerGradientFill.Text = "&Gradient Fill...";
+            this.mnuLayerGradientFill.Click += new System.EventHandler(this.mnuLayerGradientFill_Click);
+            // 
+            // mnuLayerImageFill
+            // 
+            this.mnuLayerImageFill.Name = "mnuLayerImageFill";
+            this.mnuLayerImageFill.Text = "&Image Fill...";
+            this.mnuLayerImageFill.Click += new System.EventHandler(this.mnuLayerImageFill_Click);
             // 
             // mnuTools
             // 
@@ -167,6 +195,7 @@ namespace SolviTra
             this.signViewer.TabIndex = 0;
             this.signViewer.RedrawViewer += new System.EventHandler(this.signViewer_RedrawViewer);
             this.signViewer.SelectChanged += new System.EventHandler(this.signViewer_RedrawViewer);
+            this.signViewer.CreateShape += new System.Windows.Forms.MouseEventHandler(this.signViewer_CreateShape);
             // 
             // pnlPhaseBars
             // 
@@ -179,6 +208,7 @@ namespace SolviTra
             // tabSide
             // 
             this.tabSide.Controls.Add(this.tabText);
+            this.tabSide.Controls.Add(this.tabDraw);
             this.tabSide.Dock = System.Windows.Forms.DockStyle.Right;
             this.tabSide.Name = "tabSide";
             this.tabSide.SelectedIndex = 0;
@@ -258,6 +288,51 @@ namespace SolviTra
             this.cbxFlashColon.UseVisualStyleBackColor = true;
             this.cbxFlashColon.CheckedChanged += new System.EventHandler(this.cbxFlashColon_CheckedChanged);
             // 
+            // tabDraw
+            // 
+            this.tabDraw.Controls.Add(this.grpDraw);
+            this.tabDraw.Name = "tabDraw";
+            this.tabDraw.Padding = new System.Windows.Forms.Padding(3);
+            this.tabDraw.Text = "Decoration";
+            this.tabDraw.UseVisualStyleBackColor = true;
+            // 
+            // grpDraw
+            // 
+            this.grpDraw.Controls.Add(this.cboShape);
+            this.grpDraw.Controls.Add(this.lblShape);
+            this.grpDraw.Enabled = false;
+            this.grpDraw.Location = new System.Drawing.Point(6, 6);
+            this.grpDraw.Name = "grpDraw";
+            this.grpDraw.Size = new System.Drawing.Size(260, 60);
+            this.grpDraw.TabIndex = 0;
+            this.grpDraw.TabStop = false;
+            this.grpDraw.Text = "Decoration";
+            // 
+            // lblShape
+            // 
+            this.lblShape.AutoSize = true;
+            this.lblShape.Location = new System.Drawing.Point(8, 26);
+            this.lblShape.Name = "lblShape";
+            this.lblShape.Text = "Draw:";
+            // 
+            // cboShape
+            // 
+            this.cboShape.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboShape.Items.AddRange(new object[] {
+            SolviTra.DrawingShapes.None,
+            SolviTra.DrawingShapes.Line,
+            SolviTra.DrawingShapes.Circle,
+            SolviTra.DrawingShapes.Ellipse,
+            SolviTra.DrawingShapes.Rectangle,
+            SolviTra.DrawingShapes.RoundRect,
+            SolviTra.DrawingShapes.Square,
+            SolviTra.DrawingShapes.Image});
+            this.cboShape.Location = new System.Drawing.Point(60, 22);
+            this.cboShape.Name = "cboShape";
+            this.cboShape.Size = new System.Drawing.Size(120, 21);
+            this.cboShape.TabIndex = 0;
+            this.cboShape.SelectedIndexChanged += new System.EventHandler(this.cboShape_SelectedIndexChanged);
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -290,6 +365,9 @@ namespace SolviTra
         private System.Windows.Forms.ToolStripMenuItem mnuFileExit;
         private System.Windows.Forms.ToolStripMenuItem mnuLayer;
         private System.Windows.Forms.ToolStripMenuItem mnuLayerNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuLayerColorFill;
+        private System.Windows.Forms.ToolStripMenuItem mnuLayerGradientFill;
+        private System.Windows.Forms.ToolStripMenuItem mnuLayerImageFill;
         private System.Windows.Forms.ToolStripMenuItem mnuTools;
         private System.Windows.Forms.ToolStripMenuItem mnuToolsSignProfiles;
         private System.Windows.Forms.SplitContainer splitMain;
@@ -304,5 +382,9 @@ namespace SolviTra
         private System.Windows.Forms.GroupBox grpTimeTemp;
         private System.Windows.Forms.ComboBox cboFormat;
         private System.Windows.Forms.CheckBox cbxFlashColon;
+        private System.Windows.Forms.TabPage tabDraw;
+        private System.Windows.Forms.GroupBox grpDraw;
+        private System.Windows.Forms.Label lblShape;
+        private System.Windows.Forms.ComboBox cboShape;
     }
 }

@@ -28,6 +28,7 @@ namespace SolviTra
         {
             InitializeComponent();
             signViewer.ScaleFactor = Settings.Default.ViewScale;
+            signViewer.DesignMode = true;
             foreach (DynamicTextItem item in new DynamicTextItemCollection())
             {
                 cboFormat.Items.Add(item);
@@ -293,6 +294,7 @@ namespace SolviTra
             grpText.Enabled = text != null;
             tbxText.Lines = text != null ? text.GetTextChars() : new string[0];
             grpTimeTemp.Enabled = dynamicText != null;
+            grpDraw.Enabled = Global.LayerContent is ContentDraw;
             if (dynamicText != null)
             {
                 foreach (DynamicTextItem item in cboFormat.Items)
@@ -307,7 +309,7 @@ namespace SolviTra
             m_LoadingEditor = false;
         }
 
-        private void TextEdited()
+        private void ContentChanged()
         {
             Global.SignMessage.IsModified = true;
             UpdatePhaseBars();
@@ -320,7 +322,7 @@ namespace SolviTra
             if (!m_LoadingEditor && text != null)
             {
                 text.SetTextChars(tbxText.Lines);
-                TextEdited();
+                ContentChanged();
             }
         }
 
@@ -341,7 +343,7 @@ namespace SolviTra
             if (!m_LoadingEditor && dynamicText != null)
             {
                 dynamicText.FormatCodes = (DynamicTextItem)cboFormat.SelectedItem;
-                TextEdited();
+                ContentChanged();
             }
         }
 
@@ -351,8 +353,103 @@ namespace SolviTra
             if (!m_LoadingEditor && dynamicText != null)
             {
                 dynamicText.FlashColon = cbxFlashColon.Checked;
-                TextEdited();
+                ContentChanged();
             }
+        }
+
+        private void mnuLayerColorFill_Click(object sender, EventArgs e)
+        {
+            using (SelectColor selectColor = new SelectColor())
+            {
+                ContentColor contentColor = Global.LayerContent as ContentColor;
+                if (contentColor != null)
+                {
+                    selectColor.SelectedColor = contentColor.ColorValue.GetColor();
+                }
+                if (selectColor.ShowDialog(this) == DialogResult.OK)
+                {
+                    contentColor = new ContentColor(Global.LayerContent);
+                    contentColor.ColorValue = new ColorValue(selectColor.SelectedColor);
+                    Global.MessageLayer.LayerContent = contentColor;
+                    ContentChanged();
+                }
+            }
+        }
+
+        private void mnuLayerGradientFill_Click(object sender, EventArgs e)
+        {
+            using (SetGradient setGradient = new SetGradient())
+            {
+                setGradient.Redraw += signViewer_RedrawViewer;
+                if (setGradient.ShowDialog(this) == DialogResult.OK)
+                {
+                    ContentChanged();
+                }
+            }
+        }
+
+        private void mnuLayerImageFill_Click(object sender, EventArgs e)
+        {
+            using (ImportImage importImage = new ImportImage())
+            {
+                importImage.Redraw += signViewer_RedrawViewer;
+                if (importImage.ShowDialog(this) == DialogResult.OK)
+                {
+                    ContentChanged();
+                }
+            }
+        }
+
+        private void cboShape_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            signViewer.DrawingShape = (DrawingShapes)cboShape.SelectedItem;
+        }
+
+        /// <summary>
+        /// Add a shape of the chosen kind, or a picture, at the mouse to the selected decoration layer.
+        /// </summary>
+        private void signViewer_CreateShape(object sender, MouseEventArgs e)
+        {
+            ContentDraw contentDraw = Global.LayerContent as ContentDraw;
+            if (contentDraw == null)
+            {
+                return;
+            }
+            Rectangle drawWindow = contentDraw.DrawWindow;
+            int side = Math.Max(1, Math.Min(drawWindow.Width, drawWindow.Height) / 2);
+            Rectangle frameRect = new Rectangle(
+                Common.DivideRounded(e.X - signViewer.DrawWindow.X, signViewer.ScaleFactor),
+                Common.DivideRounded(e.Y - signViewer.DrawWindow.Y, signViewer.ScaleFactor), side, side);
+            DrawingFrame drawingFrame;
+            if (signViewer.DrawingShape == DrawingShapes.Image)
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog())
+                {
+                    dialog.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG;*.JPEG)|*.BMP;*.JPG;*.GIF;*.PNG;*.JPEG|All files (*.*)|*.*";
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    DrawingImage drawingImage = new DrawingImage();
+                    drawingImage.MakeResource(dialog.FileName);
+                    using (Image image = Image.FromFile(dialog.FileName))
+                    {
+                        frameRect.Size = image.Size;
+                    }
+                    drawingFrame = drawingImage;
+                }
+            }
+            else
+            {
+                DrawingShape drawingShape = new DrawingShape();
+                drawingShape.Shape = signViewer.DrawingShape;
+                drawingShape.ColorValue = new ColorValue(0xFFFFFF);
+                drawingFrame = drawingShape;
+            }
+            drawingFrame.FrameRect = frameRect;
+            contentDraw.CreateFrame(drawingFrame, true);
+            cboShape.SelectedIndex = 0;
+            ContentChanged();
         }
 
         private void PhaseBars_TextEditor(object sender, EventArgs e)

@@ -27,9 +27,48 @@ namespace SolviTra
             0xFF99CC, 0xFFCC99, 0xFFFF99, 0xCCFFCC, 0xCCFFFF, 0x99CCFF, 0xCC99FF, 0xFFFFFF
         };
 
+        private Color m_SelectedColor = Color.White;
+
         #endregion Fields 
 
-        #region Properties (1) 
+        #region Constructors (1) 
+
+        public SelectColor()
+        {
+            InitializeComponent();
+            Color[] colors = ColorList;
+            for (int i = 0; i < colors.Length; i++)
+            {
+                Button button = new Button();
+                button.BackColor = colors[i];
+                button.FlatStyle = FlatStyle.Flat;
+                button.Location = new Point(8 + (i % 8) * 26, 8 + (i / 8) * 26);
+                button.Name = "btnColor" + i;
+                button.Size = new Size(22, 22);
+                button.Tag = m_ColorNames[i];
+                button.Click += new EventHandler(btnColor_Click);
+                pnlColors.Controls.Add(button);
+            }
+            LoadUserColors();
+        }
+
+        #endregion Constructors 
+
+        #region Properties (2) 
+
+        /// <summary>
+        /// The chosen colour.
+        /// </summary>
+        public Color SelectedColor
+        {
+            get { return m_SelectedColor; }
+            set
+            {
+                m_SelectedColor = Color.FromArgb(255, value);
+                pnlSelected.BackColor = m_SelectedColor;
+                lblSelected.Text = GetColorName(m_SelectedColor.ToArgb());
+            }
+        }
 
         public static Color[] ColorList
         {
@@ -38,7 +77,46 @@ namespace SolviTra
 
         #endregion Properties 
 
-        #region Methods (1) 
+        #region Methods (5) 
+
+        private void LoadUserColors()
+        {
+            cboUserColors.Items.Clear();
+            cboUserColors.Items.AddRange(UserColor.UserColors);
+        }
+
+        private void btnColor_Click(object sender, EventArgs e)
+        {
+            SelectedColor = ((Button)sender).BackColor;
+        }
+
+        private void cboUserColors_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboUserColors.SelectedItem != null)
+            {
+                SelectedColor = ((UserColor)cboUserColors.SelectedItem).Color;
+            }
+        }
+
+        private void btnUserColors_Click(object sender, EventArgs e)
+        {
+            using (CreateColors createColors = new CreateColors())
+            {
+                createColors.LoadUserColors(cboUserColors, m_ColorNames);
+                createColors.SetInitalColor(SelectedColor);
+                // The chosen user colour, read while the dialog still has its selection.
+                int selectedIndex = -1;
+                createColors.FormClosing += (s, args) =>
+                {
+                    if (createColors.DialogResult == DialogResult.OK) selectedIndex = createColors.SelectedIndex;
+                };
+                if (createColors.ShowDialog(this) == DialogResult.OK)
+                {
+                    LoadUserColors();
+                    cboUserColors.SelectedIndex = selectedIndex;
+                }
+            }
+        }
 
         /// <summary>
         /// The palette name of a colour value, or its hex code when it is not in the palette.
