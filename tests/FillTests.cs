@@ -148,6 +148,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ImageSetThroughImageEditDrawsThePicture()
+        {
+            using (TempDatabase db = new TempDatabase())
+            {
+                WinForms.Run(() =>
+                {
+                    using (MainForm mainForm = MainFormTests.StartEditor())
+                    {
+                        WinForms.Get<TabControl>(mainForm, "tabSide").SelectedTab = WinForms.Get<TabPage>(mainForm, "tabImage");
+                        ImageEdit imageEdit = WinForms.Field<ImageEdit>(mainForm, "m_ImageEdit");
+                        typeof(ImageEdit).GetMethod("LoadImageFile", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string) }, null)
+                            .Invoke(imageEdit, new object[] { MakePicture(db.Root, Color.Lime) });
+                        WinForms.Get<Button>(imageEdit, "buttonSetImage").PerformClick();
+                        Assert.IsType<ContentImage>(Global.LayerContent);
+                        Assert.True(Global.SignMessage.IsModified);
+                        using (Bitmap frame = ModelTests.Render(Global.SignMessage, 0))
+                        {
+                            Assert.Equal(Color.Lime.ToArgb(), frame.GetPixel(48, 16).ToArgb());
+                        }
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void RectangleCreatedOnADecorationLayerIsDrawnAndSaved()
         {
             using (new TempDatabase())

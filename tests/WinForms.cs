@@ -11,21 +11,42 @@ namespace Tests
     /// </summary>
     public static class WinForms
     {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> m_Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Run on the one UI thread all the screens share, as in the program (Mono's WinForms keeps to one).
+        /// </summary>
         public static void Run(Action action)
         {
             Exception failure = null;
-            Thread thread = new Thread(() =>
+            using (ManualResetEvent done = new ManualResetEvent(false))
             {
-                try { action(); }
-                catch (Exception exception) { failure = exception; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                m_Work.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception exception) { failure = exception; }
+                    done.Set();
+                });
+                done.WaitOne();
+            }
             if (failure != null)
             {
                 ExceptionDispatchInfo.Capture(failure).Throw();
             }
+        }
+
+        static WinForms()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action work in m_Work.GetConsumingEnumerable())
+                {
+                    work();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
         /// <summary>

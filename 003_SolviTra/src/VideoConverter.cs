@@ -122,11 +122,11 @@ namespace SolviTra.Classes
             String argument;
             if (sizeWidth == 0 || sizeHeight == 0)
             {
-                argument = String.Format(@"-i ""{0}"" -vcodec bmp -an -sn -y {1} ""{2}\%d.bmp""", inputFileName, framerateString, outputFileName);
+                argument = String.Format(@"-i ""{0}"" -vcodec bmp -an -sn -y {1} ""{2}""", inputFileName, framerateString, Path.Combine(outputFileName, "%d.bmp"));
             }
             else
             {
-                argument = String.Format(@"-i ""{0}"" -vcodec bmp -an -sn -y {1} -s {2}x{3} ""{4}\%d.bmp""", inputFileName, framerateString, sizeWidth, sizeHeight, outputFileName);
+                argument = String.Format(@"-i ""{0}"" -vcodec bmp -an -sn -y {1} -s {2}x{3} ""{4}""", inputFileName, framerateString, sizeWidth, sizeHeight, Path.Combine(outputFileName, "%d.bmp"));
             }
 
             ProcessStartInfo processStartInfo = new ProcessStartInfo(VideoConverter.ConverterFile, argument);

@@ -34,6 +34,7 @@ namespace SolviTra
             this.pnlViewer = new System.Windows.Forms.Panel();
             this.signViewer = new SolviTra.SignViewer();
             this.pnlPhaseBars = new System.Windows.Forms.Panel();
+            this.tkbFrame = new System.Windows.Forms.TrackBar();
             this.tabSide = new System.Windows.Forms.TabControl();
             this.tabText = new System.Windows.Forms.TabPage();
             this.grpText = new System.Windows.Forms.GroupBox();
@@ -43,6 +44,8 @@ namespace SolviTra
             this.cboFormat = new System.Windows.Forms.ComboBox();
             this.cbxFlashColon = new System.Windows.Forms.CheckBox();
             this.tabDraw = new System.Windows.Forms.TabPage();
+            this.tabImage = new System.Windows.Forms.TabPage();
+            this.tabVideo = new System.Windows.Forms.TabPage();
             this.grpDraw = new System.Windows.Forms.GroupBox();
             this.lblShape = new System.Windows.Forms.Label();
             this.cboShape = new System.Windows.Forms.ComboBox();
@@ -170,6 +173,7 @@ namespace SolviTra
             // splitMain.Panel1
             // 
             this.splitMain.Panel1.Controls.Add(this.pnlViewer);
+            this.splitMain.Panel1.Controls.Add(this.tkbFrame);
             this.splitMain.Panel1.Controls.Add(this.tabSide);
             // 
             // splitMain.Panel2
@@ -205,14 +209,24 @@ namespace SolviTra
             this.pnlPhaseBars.Name = "pnlPhaseBars";
             this.pnlPhaseBars.TabIndex = 0;
             // 
+            // tkbFrame
+            // 
+            this.tkbFrame.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.tkbFrame.Name = "tkbFrame";
+            this.tkbFrame.TabIndex = 2;
+            this.tkbFrame.TickStyle = System.Windows.Forms.TickStyle.None;
+            this.tkbFrame.ValueChanged += new System.EventHandler(this.signViewer_RedrawViewer);
+            // 
             // tabSide
             // 
             this.tabSide.Controls.Add(this.tabText);
             this.tabSide.Controls.Add(this.tabDraw);
+            this.tabSide.Controls.Add(this.tabImage);
+            this.tabSide.Controls.Add(this.tabVideo);
             this.tabSide.Dock = System.Windows.Forms.DockStyle.Right;
             this.tabSide.Name = "tabSide";
             this.tabSide.SelectedIndex = 0;
-            this.tabSide.Size = new System.Drawing.Size(280, 360);
+            this.tabSide.Size = new System.Drawing.Size(420, 360);
             this.tabSide.TabIndex = 1;
             // 
             // tabText
@@ -296,6 +310,20 @@ namespace SolviTra
             this.tabDraw.Text = "Decoration";
             this.tabDraw.UseVisualStyleBackColor = true;
             // 
+            // tabImage
+            // 
+            this.tabImage.AutoScroll = true;
+            this.tabImage.Name = "tabImage";
+            this.tabImage.Text = "Image";
+            this.tabImage.UseVisualStyleBackColor = true;
+            // 
+            // tabVideo
+            // 
+            this.tabVideo.AutoScroll = true;
+            this.tabVideo.Name = "tabVideo";
+            this.tabVideo.Text = "Video";
+            this.tabVideo.UseVisualStyleBackColor = true;
+            // 
             // grpDraw
             // 
             this.grpDraw.Controls.Add(this.cboShape);
@@ -374,6 +402,7 @@ namespace SolviTra
         private System.Windows.Forms.Panel pnlViewer;
         private SolviTra.SignViewer signViewer;
         private System.Windows.Forms.Panel pnlPhaseBars;
+        private System.Windows.Forms.TrackBar tkbFrame;
         private System.Windows.Forms.TabControl tabSide;
         private System.Windows.Forms.TabPage tabText;
         private System.Windows.Forms.GroupBox grpText;
@@ -383,6 +412,8 @@ namespace SolviTra
         private System.Windows.Forms.ComboBox cboFormat;
         private System.Windows.Forms.CheckBox cbxFlashColon;
         private System.Windows.Forms.TabPage tabDraw;
+        private System.Windows.Forms.TabPage tabImage;
+        private System.Windows.Forms.TabPage tabVideo;
         private System.Windows.Forms.GroupBox grpDraw;
         private System.Windows.Forms.Label lblShape;
         private System.Windows.Forms.ComboBox cboShape;

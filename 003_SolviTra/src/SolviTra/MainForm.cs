@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using SolviTra.Classes;
+using SolviTra.Controls;
 using Settings = SolviTra.Properties.Settings;
 
 namespace SolviTra
@@ -20,6 +21,10 @@ namespace SolviTra
 
         private bool m_LoadingEditor;
 
+        private ImageEdit m_ImageEdit;
+
+        private VideoEdit m_VideoEdit;
+
         #endregion Fields 
 
         #region Constructors (1) 
@@ -33,6 +38,12 @@ namespace SolviTra
             {
                 cboFormat.Items.Add(item);
             }
+            m_ImageEdit = new ImageEdit(this);
+            m_ImageEdit.Redraw += SignMessage_Changed;
+            tabImage.Controls.Add(m_ImageEdit);
+            m_VideoEdit = new VideoEdit(this);
+            m_VideoEdit.VideoImported += VideoEdit_VideoImported;
+            tabVideo.Controls.Add(m_VideoEdit);
 
             using (SignProfiles signProfiles = new SignProfiles())
             {
@@ -52,7 +63,7 @@ namespace SolviTra
         public void CleanupResources()
         {
             ArrayList resourceList = new ArrayList();
-            string openMessage = Path.GetTempFileName();
+            string openMessage = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + Common.ExtnSignMsg);
             try
             {
                 Encryption.FileSave(openMessage, Global.SignMessage.WriteXmlFile());
@@ -223,11 +234,15 @@ namespace SolviTra
             {
                 GetLayer(phaseBars).UpdatePhaseBars(phaseBars);
             }
+            tkbFrame.Maximum = Math.Max(1, Global.SignMessage.MaxLayerFrames);
         }
 
+        /// <summary>
+        /// Draw the frame the frame bar shows: 0 is the design view, the others play the message.
+        /// </summary>
         private void RedrawViewer()
         {
-            signViewer.DrawSignMessage(0, true);
+            signViewer.DrawSignMessage(tkbFrame.Value, true);
         }
 
         private void UpdateTitle()
@@ -449,6 +464,22 @@ namespace SolviTra
             drawingFrame.FrameRect = frameRect;
             contentDraw.CreateFrame(drawingFrame, true);
             cboShape.SelectedIndex = 0;
+            ContentChanged();
+        }
+
+        /// <summary>
+        /// The imported video fills the selected layer, whose show phase is set to the video's length.
+        /// </summary>
+        private void VideoEdit_VideoImported(VideoEdit sender, VideoEdit.VideoImportedEventArgs e)
+        {
+            Global.MessageLayer.LayerContent = e.videoLayer;
+            foreach (PhaseBars phaseBars in pnlPhaseBars.Controls)
+            {
+                if (GetLayer(phaseBars) == Global.MessageLayer)
+                {
+                    phaseBars.SetVideoFrames();
+                }
+            }
             ContentChanged();
         }
 

@@ -67,7 +67,7 @@ namespace SolviTra
             {
                 if (m_BitmapMode)
                 {
-                    string filePath = string.Format(@"{0}\{1}.bmp", this.Resource, VideoFrame);
+                    string filePath = Path.Combine(this.Resource, VideoFrame + ".bmp");
                     return new Bitmap(filePath);
                 }
   
