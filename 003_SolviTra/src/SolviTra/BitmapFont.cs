@@ -525,7 +525,7 @@ namespace SolviTra
 		public static string FilePath(string fontName, float points, FontStyle style)
 		{
 			string fileName = FileName(fontName, points, style);
-			return Common.DatabasePath(@"FontFiles\" + fontName, fileName);
+			return Common.DatabasePath(Path.Combine("FontFiles", fontName), fileName);
 		}
 
 		public static FontStyle FontStyleParse(string style)

@@ -21,6 +21,8 @@ namespace SolviTra
             this.mnuFileOpen = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileSave = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileSaveAs = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileExport = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileImportZip = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.mnuFileExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLayer = new System.Windows.Forms.ToolStripMenuItem();
@@ -30,6 +32,7 @@ namespace SolviTra
             this.mnuLayerImageFill = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuToolsSignProfiles = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuToolsImportFont = new System.Windows.Forms.ToolStripMenuItem();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.pnlViewer = new System.Windows.Forms.Panel();
             this.signViewer = new SolviTra.SignViewer();
@@ -40,6 +43,8 @@ namespace SolviTra
             this.grpText = new System.Windows.Forms.GroupBox();
             this.tbxText = new System.Windows.Forms.TextBox();
             this.btnInsertCode = new System.Windows.Forms.Button();
+            this.cboFont = new System.Windows.Forms.ComboBox();
+            this.nudFontSize = new System.Windows.Forms.NumericUpDown();
             this.grpTimeTemp = new System.Windows.Forms.GroupBox();
             this.cboFormat = new System.Windows.Forms.ComboBox();
             this.cbxFlashColon = new System.Windows.Forms.CheckBox();
@@ -74,6 +79,8 @@ namespace SolviTra
             this.mnuFileOpen,
             this.mnuFileSave,
             this.mnuFileSaveAs,
+            this.mnuFileExport,
+            this.mnuFileImportZip,
             this.mnuFileSeparator,
             this.mnuFileExit});
             this.mnuFile.Name = "mnuFile";
@@ -105,6 +112,18 @@ namespace SolviTra
             this.mnuFileSaveAs.Name = "mnuFileSaveAs";
             this.mnuFileSaveAs.Text = "Save &As...";
             this.mnuFileSaveAs.Click += new System.EventHandler(this.mnuFileSaveAs_Click);
+            // 
+            // mnuFileExport
+            // 
+            this.mnuFileExport.Name = "mnuFileExport";
+            this.mnuFileExport.Text = "&Export";
+            this.mnuFileExport.Click += new System.EventHandler(this.mnuFileExport_Click);
+            // 
+            // mnuFileImportZip
+            // 
+            this.mnuFileImportZip.Name = "mnuFileImportZip";
+            this.mnuFileImportZip.Text = "Import &Zip...";
+            this.mnuFileImportZip.Click += new System.EventHandler(this.mnuFileImportZip_Click);
             // 
             // mnuFileSeparator
             // 
@@ -153,7 +172,8 @@ namespace SolviTra
             // mnuTools
             // 
             this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuToolsSignProfiles});
+            this.mnuToolsSignProfiles,
+            this.mnuToolsImportFont});
             this.mnuTools.Name = "mnuTools";
             this.mnuTools.Text = "&Tools";
             // 
@@ -162,6 +182,12 @@ namespace SolviTra
             this.mnuToolsSignProfiles.Name = "mnuToolsSignProfiles";
             this.mnuToolsSignProfiles.Text = "Sign &Profiles...";
             this.mnuToolsSignProfiles.Click += new System.EventHandler(this.mnuToolsSignProfiles_Click);
+            // 
+            // mnuToolsImportFont
+            // 
+            this.mnuToolsImportFont.Name = "mnuToolsImportFont";
+            this.mnuToolsImportFont.Text = "Import &Font...";
+            this.mnuToolsImportFont.Click += new System.EventHandler(this.mnuToolsImportFont_Click);
             // 
             // splitMain
             // 
@@ -241,11 +267,13 @@ namespace SolviTra
             // grpText
             // 
             this.grpText.Controls.Add(this.btnInsertCode);
+            this.grpText.Controls.Add(this.cboFont);
+            this.grpText.Controls.Add(this.nudFontSize);
             this.grpText.Controls.Add(this.tbxText);
             this.grpText.Enabled = false;
             this.grpText.Location = new System.Drawing.Point(6, 6);
             this.grpText.Name = "grpText";
-            this.grpText.Size = new System.Drawing.Size(260, 190);
+            this.grpText.Size = new System.Drawing.Size(260, 218);
             this.grpText.TabIndex = 0;
             this.grpText.TabStop = false;
             this.grpText.Text = "Text Message";
@@ -271,12 +299,32 @@ namespace SolviTra
             this.btnInsertCode.UseVisualStyleBackColor = true;
             this.btnInsertCode.Click += new System.EventHandler(this.btnInsertCode_Click);
             // 
+            // cboFont
+            // 
+            this.cboFont.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboFont.Location = new System.Drawing.Point(8, 186);
+            this.cboFont.Name = "cboFont";
+            this.cboFont.Size = new System.Drawing.Size(180, 21);
+            this.cboFont.TabIndex = 2;
+            this.cboFont.SelectedIndexChanged += new System.EventHandler(this.cboFont_SelectedIndexChanged);
+            // 
+            // nudFontSize
+            // 
+            this.nudFontSize.Location = new System.Drawing.Point(194, 186);
+            this.nudFontSize.Maximum = new decimal(new int[] { 72, 0, 0, 0 });
+            this.nudFontSize.Minimum = new decimal(new int[] { 6, 0, 0, 0 });
+            this.nudFontSize.Name = "nudFontSize";
+            this.nudFontSize.Size = new System.Drawing.Size(58, 20);
+            this.nudFontSize.TabIndex = 3;
+            this.nudFontSize.Value = new decimal(new int[] { 14, 0, 0, 0 });
+            this.nudFontSize.ValueChanged += new System.EventHandler(this.cboFont_SelectedIndexChanged);
+            // 
             // grpTimeTemp
             // 
             this.grpTimeTemp.Controls.Add(this.cbxFlashColon);
             this.grpTimeTemp.Controls.Add(this.cboFormat);
             this.grpTimeTemp.Enabled = false;
-            this.grpTimeTemp.Location = new System.Drawing.Point(6, 202);
+            this.grpTimeTemp.Location = new System.Drawing.Point(6, 230);
             this.grpTimeTemp.Name = "grpTimeTemp";
             this.grpTimeTemp.Size = new System.Drawing.Size(260, 80);
             this.grpTimeTemp.TabIndex = 1;
@@ -389,6 +437,8 @@ namespace SolviTra
         private System.Windows.Forms.ToolStripMenuItem mnuFileOpen;
         private System.Windows.Forms.ToolStripMenuItem mnuFileSave;
         private System.Windows.Forms.ToolStripMenuItem mnuFileSaveAs;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileExport;
+        private System.Windows.Forms.ToolStripMenuItem mnuFileImportZip;
         private System.Windows.Forms.ToolStripSeparator mnuFileSeparator;
         private System.Windows.Forms.ToolStripMenuItem mnuFileExit;
         private System.Windows.Forms.ToolStripMenuItem mnuLayer;
@@ -398,6 +448,7 @@ namespace SolviTra
         private System.Windows.Forms.ToolStripMenuItem mnuLayerImageFill;
         private System.Windows.Forms.ToolStripMenuItem mnuTools;
         private System.Windows.Forms.ToolStripMenuItem mnuToolsSignProfiles;
+        private System.Windows.Forms.ToolStripMenuItem mnuToolsImportFont;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.Panel pnlViewer;
         private SolviTra.SignViewer signViewer;
@@ -408,6 +459,8 @@ namespace SolviTra
         private System.Windows.Forms.GroupBox grpText;
         private System.Windows.Forms.TextBox tbxText;
         private System.Windows.Forms.Button btnInsertCode;
+        private System.Windows.Forms.ComboBox cboFont;
+        private System.Windows.Forms.NumericUpDown nudFontSize;
         private System.Windows.Forms.GroupBox grpTimeTemp;
         private System.Windows.Forms.ComboBox cboFormat;
         private System.Windows.Forms.CheckBox cbxFlashColon;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using SolviTra.Classes;
@@ -37,6 +39,11 @@ namespace SolviTra
             foreach (DynamicTextItem item in new DynamicTextItemCollection())
             {
                 cboFormat.Items.Add(item);
+            }
+            cboFont.Items.AddRange(SignFonts.GetFontNames());
+            foreach (FontFamily family in Global.InstalledFonts.Families)
+            {
+                cboFont.Items.Add(family.Name);
             }
             m_ImageEdit = new ImageEdit(this);
             m_ImageEdit.Redraw += SignMessage_Changed;
@@ -104,6 +111,105 @@ namespace SolviTra
         {
             return !Global.SignMessage.IsModified ||
                 Common.ShowConfirmMessage(this, "The message has changed. Discard the changes?");
+        }
+
+        /// <summary>
+        /// Write the open message for the sign into the scheduler folder: .sqt when it has
+        /// time/temperature layers (the sign draws those), else .scb; and its preview beside it.
+        /// </summary>
+        private void ExportMessage()
+        {
+            SignMessage signMessage = Global.SignMessage;
+            SignProfile signProfile = signMessage.SignProfile;
+            Size signSize = new Size(signProfile.PixelWidth, signProfile.PixelHeight);
+            SignImages signImages = new SignImages();
+            List<SignImages.DynamicTextEntry> dynamicTextEntries = new List<SignImages.DynamicTextEntry>();
+            for (int i = 0; i < signMessage.MessageLayers.Count; i++)
+            {
+                ContentDynamicText dynamicText = ((MessageLayer)signMessage.MessageLayers[i]).LayerContent as ContentDynamicText;
+                if (dynamicText != null)
+                {
+                    dynamicTextEntries.Add(DynamicTextEntry(dynamicText, i, signProfile.FrameTime));
+                }
+            }
+            if (dynamicTextEntries.Count > 0)
+            {
+                signImages.SetDynamicTextData(dynamicTextEntries);
+            }
+            signImages.ImageSize = signSize;
+            signImages.FrameTicks = signProfile.FrameTime;
+            signImages.ExportFlags = signProfile.Monochrome ? ExportFlags.None : ExportFlags.RGB;
+
+            MessageBrightnessCalculator brightness = null;
+            if (!signProfile.Tile.Size.IsEmpty)
+            {
+                try
+                {
+                    brightness = new MessageBrightnessCalculator(signSize, signProfile.Tile.Size);
+                }
+                catch (EMCTileSizeException)
+                {
+                }
+            }
+
+            string binPath = Common.DatabasePath("Scheduler", m_MessageName + Common.ExtnSchedBin);
+            string dynamicTextPath = Common.DatabasePath("Scheduler", m_MessageName + Common.ExtnSchedDynamicText);
+            File.Delete(signImages.HasDynamicText ? binPath : dynamicTextPath);
+            signImages.WriteBegin(signImages.HasDynamicText ? dynamicTextPath : binPath);
+            for (int frame = 1; frame <= signMessage.MaxLayerFrames; frame++)
+            {
+                using (Bitmap bitmap = new Bitmap(signSize.Width, signSize.Height))
+                {
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                    {
+                        graphics.Clear(Color.Black);
+                        signMessage.Draw(graphics, frame, false, true);
+                    }
+                    BitmapArray bitmapArray = new BitmapArray(bitmap);
+                    if (brightness != null)
+                    {
+                        brightness.FindBrightestTile(bitmapArray);
+                    }
+                    using (Bitmap signBitmap = signProfile.Monochrome ? bitmapArray.GrayScale() : new Bitmap(bitmap))
+                    {
+                        signImages.WriteBitmap(signBitmap);
+                    }
+                }
+            }
+            signImages.WriteBitmap(null);
+            if (brightness != null)
+            {
+                signImages.MessageBrightness = brightness.MaximumBrightness;
+            }
+            signImages.WriteClose();
+            signMessage.WritePngFile(Common.DatabasePath("Messages", m_MessageName + Common.ExtnSignMsg));
+        }
+
+        /// <summary>
+        /// The sign's description of a time/temperature layer: where, when, in which font and colours, and its format codes.
+        /// </summary>
+        private static SignImages.DynamicTextEntry DynamicTextEntry(ContentDynamicText dynamicText, int zDepth, int frameTime)
+        {
+            Rectangle drawWindow = dynamicText.DrawWindow;
+            SignImages.DynamicTextEntry entry = new SignImages.DynamicTextEntry();
+            entry.StartTick = (uint)(dynamicText.WaitFrames * frameTime);
+            entry.EndTick = (uint)(dynamicText.FrameCount * frameTime);
+            entry.XLeft = (ushort)drawWindow.Left;
+            entry.YTop = (ushort)drawWindow.Top;
+            entry.XRight = (ushort)(drawWindow.Right - 1);
+            entry.YBottom = (ushort)(drawWindow.Bottom - 1);
+            entry.HorizontalAlignment = (ushort)dynamicText.TextAlignH;
+            entry.VerticalAlignment = (ushort)dynamicText.TextAlignV;
+            entry.FontFamily = (ushort)Math.Max(0, Array.IndexOf(SignFonts.GetFontNames(), dynamicText.SignFontName));
+            entry.FontSize = (ushort)dynamicText.FontSize;
+            entry.FontColor = dynamicText.ColorValue.ToRGBA32();
+            entry.HasOutline = (ushort)(dynamicText.ColorBorder != null ? 1 : 0);
+            entry.OutlineColor = dynamicText.ColorBorder != null ? dynamicText.ColorBorder.ToRGBA32() : 0;
+            entry.ZDepth = (ushort)zDepth;
+            entry.HorizontalSpacing = (short)dynamicText.CharSpacing;
+            entry.VerticalSpacing = (short)dynamicText.LineSpacing;
+            entry.FormatString = Encoding.ASCII.GetBytes(dynamicText.GetLines(false, Phases.Show, 0)[0]);
+            return entry;
         }
 
         private MessageLayer GetLayer(object phaseBars)
@@ -308,6 +414,11 @@ namespace SolviTra
             ContentText text = Global.LayerContent as ContentText;
             grpText.Enabled = text != null;
             tbxText.Lines = text != null ? text.GetTextChars() : new string[0];
+            if (text != null)
+            {
+                cboFont.SelectedItem = text.IsSignFont ? text.SignFontName : text.FontFamily.Name;
+                nudFontSize.Value = Math.Max(nudFontSize.Minimum, Math.Min(nudFontSize.Maximum, (decimal)text.FontSize));
+            }
             grpTimeTemp.Enabled = dynamicText != null;
             grpDraw.Enabled = Global.LayerContent is ContentDraw;
             if (dynamicText != null)
@@ -339,6 +450,34 @@ namespace SolviTra
                 text.SetTextChars(tbxText.Lines);
                 ContentChanged();
             }
+        }
+
+        /// <summary>
+        /// A sign font, or an installed font, drawn from its imported bitmaps where there are some for the size.
+        /// </summary>
+        private void cboFont_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ContentText text = Global.LayerContent as ContentText;
+            if (m_LoadingEditor || text == null || cboFont.SelectedItem == null)
+            {
+                return;
+            }
+            string fontName = (string)cboFont.SelectedItem;
+            float fontSize = (float)nudFontSize.Value;
+            text.IsSignFont = Array.IndexOf(SignFonts.GetFontNames(), fontName) >= 0;
+            if (text.IsSignFont)
+            {
+                text.SignFontName = fontName;
+                float[] sizes = SignFonts.GetPointSizesFloat(fontName);
+                fontSize = Array.FindLast(sizes, size => size <= fontSize);
+                fontSize = fontSize > 0 ? fontSize : sizes[0];
+            }
+            else
+            {
+                text.FontFamily = new FontFamily(fontName);
+            }
+            text.FontSize = fontSize;
+            ContentChanged();
         }
 
         private void btnInsertCode_Click(object sender, EventArgs e)
@@ -603,6 +742,38 @@ namespace SolviTra
         private void mnuFileSaveAs_Click(object sender, EventArgs e)
         {
             SaveMessageAs();
+        }
+
+        private void mnuFileExport_Click(object sender, EventArgs e)
+        {
+            if (m_MessageName != null || SaveMessageAs())
+            {
+                ExportMessage();
+            }
+        }
+
+        private void mnuFileImportZip_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmDiscard())
+            {
+                return;
+            }
+            using (ImportZipFile importZipFile = new ImportZipFile())
+            {
+                if (importZipFile.ShowDialog(this) == DialogResult.OK && importZipFile.MessagePath != null)
+                {
+                    OpenMessage(Path.GetFileNameWithoutExtension(importZipFile.MessagePath));
+                    RedrawViewer();
+                }
+            }
+        }
+
+        private void mnuToolsImportFont_Click(object sender, EventArgs e)
+        {
+            using (ImportFonts importFonts = new ImportFonts())
+            {
+                importFonts.ShowDialog(this);
+            }
         }
 
         private void mnuFileExit_Click(object sender, EventArgs e)
