@@ -17,7 +17,7 @@ namespace SolviTra
     /// </summary>
     public partial class MainForm : Form
     {
-        #region Fields (1) 
+        #region Fields (4) 
 
         private string m_MessageName;
 
@@ -62,7 +62,7 @@ namespace SolviTra
 
         #endregion Constructors 
 
-        #region Methods (13) 
+        #region Methods (15) 
 
         /// <summary>
         /// Delete the resources that neither the open message nor a saved message uses (an import leaves some behind).

@@ -9,7 +9,7 @@ namespace SolviTra
     /// </summary>
     public partial class SelectColor : Form
     {
-        #region Fields (2) 
+        #region Fields (3) 
 
         private static readonly string[] m_ColorNames = new string[] {
             "Black", "Brown", "Olive Green", "Dark Green", "Dark Teal", "Dark Blue", "Indigo", "Gray-80%",

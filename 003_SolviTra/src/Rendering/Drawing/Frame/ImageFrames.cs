@@ -10,7 +10,7 @@ namespace SolviTra
 	/// </summary>
 	public class ImageFrames : IDisposable
 	{
-		#region Fields (3) 
+		#region Fields (4) 
 
 		private const int                       PropertyTagFrameDelay = 0x5100;
 
