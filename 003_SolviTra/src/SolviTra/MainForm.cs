@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using SolviTra.Classes;
 using SolviTra.Controls;
 using Settings = SolviTra.Properties.Settings;
@@ -70,16 +71,9 @@ namespace SolviTra
         public void CleanupResources()
         {
             ArrayList resourceList = new ArrayList();
-            string openMessage = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + Common.ExtnSignMsg);
-            try
-            {
-                Encryption.FileSave(openMessage, Global.SignMessage.WriteXmlFile());
-                ContentMedia.ResourceList(resourceList, openMessage);
-            }
-            finally
-            {
-                File.Delete(openMessage);
-            }
+            XmlDocument openMessage = new XmlDocument();
+            openMessage.LoadXml(Global.SignMessage.WriteXmlFile());
+            ContentMedia.ResourceList(resourceList, null, openMessage.DocumentElement);
             foreach (string messagePath in Directory.GetFiles(Common.DatabasePath("Messages", null), "*" + Common.ExtnSignMsg))
             {
                 ContentMedia.ResourceList(resourceList, messagePath);
@@ -170,9 +164,16 @@ namespace SolviTra
                     {
                         brightness.FindBrightestTile(bitmapArray);
                     }
-                    using (Bitmap signBitmap = signProfile.Monochrome ? bitmapArray.GrayScale() : new Bitmap(bitmap))
+                    if (signProfile.Monochrome)
                     {
-                        signImages.WriteBitmap(signBitmap);
+                        using (Bitmap grayBitmap = bitmapArray.GrayScale())
+                        {
+                            signImages.WriteBitmap(grayBitmap);
+                        }
+                    }
+                    else
+                    {
+                        signImages.WriteBitmap(bitmap);
                     }
                 }
             }

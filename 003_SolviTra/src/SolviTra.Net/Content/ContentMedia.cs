@@ -118,7 +118,7 @@ namespace SolviTra
             ResourceList(resourceList, fontFileList, xmlElement);
         }
 
-        static void ResourceList(ArrayList resourceList, ArrayList fontFileList, XmlElement xmlElement)
+        internal static void ResourceList(ArrayList resourceList, ArrayList fontFileList, XmlElement xmlElement)
         {
             string resource = xmlElement.GetAttribute("Resource");
             if (resource != "") { resourceList.Add(resource); }
