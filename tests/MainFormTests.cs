@@ -114,6 +114,35 @@ namespace Tests
         }
 
         [Fact]
+        public void LinkedLayerFollowsTheLayerBelowAfterOpenAndMove()
+        {
+            using (new TempDatabase())
+            {
+                WinForms.Run(() =>
+                {
+                    using (MainForm mainForm = StartEditor())
+                    {
+                        Func<int, LayerContent> layer = index => ((MessageLayer)Global.SignMessage.MessageLayers[index]).LayerContent;
+                        NewLayer(mainForm, "rbnBackground");
+                        Bars(mainForm)[1].UpdateLinkMenuOptions();
+                        ((ToolStripMenuItem)WinForms.Field<ToolStripMenuItem>(Bars(mainForm)[1], "menuLink").DropDownItems[2]).Checked = true;
+                        SaveAs(mainForm, "Linked");
+                        Open(mainForm, "Linked");
+                        Assert.Same(layer(0), layer(1).m_LinkedLayer);
+                        Assert.Equal(layer(0).FrameCount, layer(1).WaitFrames);
+
+                        NewLayer(mainForm, "rbnTextMessage");
+                        WinForms.Raise(Bars(mainForm)[2], "SetFrames", new FrameCountEventArgs(new[] { Phases.Show }, new[] { 100 }));
+                        WinForms.Field<ToolStripMenuItem>(Bars(mainForm)[2], "mnuLayerMoveDown").PerformClick();
+                        Assert.Equal(Elements.ContentColor, LayerTypes()[2]);
+                        Assert.Same(layer(1), layer(2).m_LinkedLayer);
+                        Assert.Equal(layer(1).FrameCount, layer(2).WaitFrames);
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void SavedMessageOpensWithItsLayersAndCaptions()
         {
             using (new TempDatabase())

@@ -95,6 +95,8 @@ namespace Tests
 
                         MainFormTests.SaveAs(mainForm, "Clock");
                         MainFormTests.Open(mainForm, "Clock");
+                        ModelTests.Render(Global.SignMessage, 0).Dispose();
+                        Assert.False(Global.SignMessage.IsModified);
                         time = (ContentDynamicText)Global.LayerContent;
                         Assert.Equal(DynamicTextItem.ItemTypes.Time_24_Hour, time.FormatCodes.ItemType);
                         Assert.Equal(2, format.SelectedIndex);

@@ -1,7 +1,8 @@
 // Stand-in for Vlc.DotNet 1.x's WinForms player (VlcControl) and its media classes, as SolviTra's
 // VideoEdit uses them. It shows no picture: the media facts (duration, frame rate, video size,
 // codec) are read from the file with Debian's ffprobe, and Play/Pause/Stop/Position/Time run a
-// clock that raises the player's events on the UI thread, as the real control does.
+// clock that raises the time and position events on its own tick, after the fact, as the real
+// player does from its own thread; never from inside the Position setter.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -174,6 +175,8 @@ namespace Vlc.DotNet.Forms
         private TimeSpan m_Time;
         private DateTime m_ClockStart;
         private TimeSpan m_TimeAtStart;
+        private TimeSpan m_TimeReported;
+        private bool m_Playing;
 
         public VlcControl()
         {
@@ -224,7 +227,7 @@ namespace Vlc.DotNet.Forms
 
         public bool IsPlaying
         {
-            get { return m_Clock.Enabled; }
+            get { return m_Playing; }
         }
 
         public TimeSpan Time
@@ -250,6 +253,7 @@ namespace Vlc.DotNet.Forms
             }
             m_TimeAtStart = m_Time;
             m_ClockStart = DateTime.Now;
+            m_Playing = true;
             m_Clock.Start();
             if (Playing != null)
             {
@@ -261,7 +265,7 @@ namespace Vlc.DotNet.Forms
         {
             if (IsPlaying)
             {
-                m_Clock.Stop();
+                m_Playing = false;
                 if (Paused != null)
                 {
                     Paused(this, new VlcEventArgs<EventArgs>(EventArgs.Empty));
@@ -273,7 +277,7 @@ namespace Vlc.DotNet.Forms
         {
             if (m_Media != null)
             {
-                m_Clock.Stop();
+                m_Playing = false;
                 m_Time = TimeSpan.Zero;
                 if (Stopped != null)
                 {
@@ -287,6 +291,39 @@ namespace Vlc.DotNet.Forms
             m_Time = time < Duration ? time : Duration;
             m_TimeAtStart = m_Time;
             m_ClockStart = DateTime.Now;
+            m_Clock.Start();
+        }
+
+        /// <summary>
+        /// Moves the time on while playing, and reports a time that has changed since the last tick.
+        /// </summary>
+        private void Clock_Tick(object sender, EventArgs e)
+        {
+            if (m_Playing)
+            {
+                TimeSpan time = m_TimeAtStart + (DateTime.Now - m_ClockStart);
+                if (time >= Duration)
+                {
+                    m_Playing = false;
+                    m_Clock.Stop();
+                    m_Time = Duration;
+                    if (EndReached != null)
+                    {
+                        EndReached(this, new VlcEventArgs<EventArgs>(EventArgs.Empty));
+                    }
+                    return;
+                }
+                m_Time = time;
+            }
+            else
+            {
+                m_Clock.Stop();
+            }
+            if (m_Time == m_TimeReported)
+            {
+                return;
+            }
+            m_TimeReported = m_Time;
             if (TimeChanged != null)
             {
                 TimeChanged(this, new VlcEventArgs<TimeSpan>(m_Time));
@@ -295,22 +332,6 @@ namespace Vlc.DotNet.Forms
             {
                 PositionChanged(this, new VlcEventArgs<float>(Position));
             }
-        }
-
-        private void Clock_Tick(object sender, EventArgs e)
-        {
-            TimeSpan time = m_TimeAtStart + (DateTime.Now - m_ClockStart);
-            if (time >= Duration)
-            {
-                m_Clock.Stop();
-                m_Time = Duration;
-                if (EndReached != null)
-                {
-                    EndReached(this, new VlcEventArgs<EventArgs>(EventArgs.Empty));
-                }
-                return;
-            }
-            Seek(time);
         }
 
         protected override void Dispose(bool disposing)

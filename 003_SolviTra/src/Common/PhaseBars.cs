@@ -452,6 +452,7 @@ namespace SolviTra
                     this.Refresh();
                     break;
                 case MouseButtons.Right:
+                    OnClick(EventArgs.Empty);
                     ShowMenu((Label)sender, e.X, e.Y);
                     break;
             }

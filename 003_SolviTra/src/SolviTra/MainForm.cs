@@ -232,6 +232,7 @@ namespace SolviTra
             string xml = Encryption.FileLoad(Common.DatabasePath("Messages", name + Common.ExtnSignMsg));
             SignMessage signMessage = new SignMessage(xml);
             SetMessage(signMessage, name);
+            LinkLayers();
             signMessage.IsModified = false;
         }
 
@@ -274,6 +275,20 @@ namespace SolviTra
             CreatePhaseBars();
             LoadTextEditor();
             UpdateTitle();
+            tkbFrame.Value = 0;
+        }
+
+        /// <summary>
+        /// Link each layer that starts aligned to the layer below it, as New Layer does.
+        /// </summary>
+        private void LinkLayers()
+        {
+            ArrayList messageLayers = Global.SignMessage.MessageLayers;
+            for (int i = 0; i < messageLayers.Count; i++)
+            {
+                MessageLayer messageLayer = (MessageLayer)messageLayers[i];
+                messageLayer.SetStartAlign(i > 0 ? ((MessageLayer)messageLayers[i - 1]).LayerContent : null, messageLayer.GetStartAlign());
+            }
         }
 
         /// <summary>
@@ -677,6 +692,7 @@ namespace SolviTra
         private void MoveLayer(object phaseBars, bool moveDown)
         {
             Global.SignMessage.MoveLayer(GetLayer(phaseBars), moveDown);
+            LinkLayers();
             CreatePhaseBars();
             RedrawViewer();
         }
@@ -798,6 +814,7 @@ namespace SolviTra
                     Global.SignMessage.FrameRate = Global.SignProfile.FrameRate;
                     Global.SignMessage.IsModified = true;
                     signViewer.Initialize();
+                    UpdatePhaseBars();
                     RedrawViewer();
                 }
             }

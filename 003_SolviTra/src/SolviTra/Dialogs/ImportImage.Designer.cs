@@ -279,11 +279,11 @@ namespace SolviTra
             this.Text = "ImportImage";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ImportImage_FormClosing);
             this.Load += new System.EventHandler(this.ImportImage_Load);
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
-            this.statusStrip.ResumeLayout(false);
-            this.statusStrip.PerformLayout();
             this.pnlMain.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.pnlImage2.ResumeLayout(false);

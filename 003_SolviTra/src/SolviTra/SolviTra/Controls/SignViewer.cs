@@ -430,6 +430,7 @@ namespace SolviTra
                     {
                         this.CreateShapeEvent(this, e);
                     }
+                    this.m_MouseButton = MouseButtons.None;
                     return;
                 }
                 // Otherwise, get the drawing handle index from the cursor.
