@@ -179,7 +179,8 @@ namespace Tests
                         ContentText text = (ContentText)Global.LayerContent;
                         WinForms.Get<TextBox>(mainForm, "tbxText").Text = "HI";
                         WinForms.Get<NumericUpDown>(mainForm, "nudFontSize").Value = 12;
-                        WinForms.Get<ComboBox>(mainForm, "cboFont").SelectedItem = "DejaVu Sans";
+                        ComboBox fontList = WinForms.Get<ComboBox>(mainForm, "cboFont");
+                        fontList.SelectedIndex = fontList.FindStringExact("DejaVu Sans");
                         Assert.Equal(font.GetBitmapHeight(FontStyle.Regular) + 2, text.TextChars[0].SizeDrawRect().Height);
                         using (Bitmap frame = ModelTests.Render(Global.SignMessage, 0))
                         {

@@ -60,6 +60,12 @@ namespace Tests
                         WinForms.Get<Button>(mainForm, "btnInsertCode").PerformClick();
                         Assert.Equal(new[] { "~THI", "YOU~f" }, text.GetTextChars());
 
+                        WinForms.Get<NumericUpDown>(mainForm, "nudFontSize").Value = 13;
+                        ComboBox fontList = WinForms.Get<ComboBox>(mainForm, "cboFont");
+                        fontList.SelectedIndex = fontList.FindStringExact("VTI Narrow");
+                        Assert.True(text.IsSignFont);
+                        Assert.Equal(12, text.FontSize);
+
                         MainFormTests.SaveAs(mainForm, "Codes");
                         WinForms.Menu(mainForm, "mnuFileNew").PerformClick();
                         Assert.Equal("", editor.Text);
@@ -90,6 +96,9 @@ namespace Tests
                         WinForms.Get<CheckBox>(mainForm, "cbxFlashColon").Checked = false;
                         Assert.Equal(DynamicTextItem.ItemTypes.Time_24_Hour, time.FormatCodes.ItemType);
                         Assert.False(time.FlashColon);
+                        ComboBox size = WinForms.Get<ComboBox>(mainForm, "cboTimeTempSize");
+                        size.SelectedItem = 16f;
+                        Assert.Equal(16, time.FontSize);
                         ModelTests.Render(Global.SignMessage, 0).Dispose();
                         Assert.Equal(new[] { "24:00" }, time.GetTextChars());
 
@@ -100,6 +109,7 @@ namespace Tests
                         time = (ContentDynamicText)Global.LayerContent;
                         Assert.Equal(DynamicTextItem.ItemTypes.Time_24_Hour, time.FormatCodes.ItemType);
                         Assert.Equal(2, format.SelectedIndex);
+                        Assert.Equal(16f, size.SelectedItem);
                     }
                 });
             }

@@ -36,7 +36,7 @@ namespace SolviTra
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.pnlViewer = new System.Windows.Forms.Panel();
             this.signViewer = new SolviTra.SignViewer();
-            this.pnlPhaseBars = new System.Windows.Forms.Panel();
+            this.pnlPhaseBars = new SolviTra.Classes.DoubleBufferedPanel();
             this.tkbFrame = new System.Windows.Forms.TrackBar();
             this.tabSide = new System.Windows.Forms.TabControl();
             this.tabText = new System.Windows.Forms.TabPage();
@@ -48,6 +48,7 @@ namespace SolviTra
             this.grpTimeTemp = new System.Windows.Forms.GroupBox();
             this.cboFormat = new System.Windows.Forms.ComboBox();
             this.cbxFlashColon = new System.Windows.Forms.CheckBox();
+            this.cboTimeTempSize = new System.Windows.Forms.ComboBox();
             this.tabDraw = new System.Windows.Forms.TabPage();
             this.tabImage = new System.Windows.Forms.TabPage();
             this.tabVideo = new System.Windows.Forms.TabPage();
@@ -323,6 +324,7 @@ namespace SolviTra
             // 
             this.grpTimeTemp.Controls.Add(this.cbxFlashColon);
             this.grpTimeTemp.Controls.Add(this.cboFormat);
+            this.grpTimeTemp.Controls.Add(this.cboTimeTempSize);
             this.grpTimeTemp.Enabled = false;
             this.grpTimeTemp.Location = new System.Drawing.Point(6, 230);
             this.grpTimeTemp.Name = "grpTimeTemp";
@@ -349,6 +351,15 @@ namespace SolviTra
             this.cbxFlashColon.Text = "Flash Colon";
             this.cbxFlashColon.UseVisualStyleBackColor = true;
             this.cbxFlashColon.CheckedChanged += new System.EventHandler(this.cbxFlashColon_CheckedChanged);
+            // 
+            // cboTimeTempSize
+            // 
+            this.cboTimeTempSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboTimeTempSize.Location = new System.Drawing.Point(174, 20);
+            this.cboTimeTempSize.Name = "cboTimeTempSize";
+            this.cboTimeTempSize.Size = new System.Drawing.Size(78, 21);
+            this.cboTimeTempSize.TabIndex = 2;
+            this.cboTimeTempSize.SelectedIndexChanged += new System.EventHandler(this.cboTimeTempSize_SelectedIndexChanged);
             // 
             // tabDraw
             // 
@@ -452,7 +463,7 @@ namespace SolviTra
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.Panel pnlViewer;
         private SolviTra.SignViewer signViewer;
-        private System.Windows.Forms.Panel pnlPhaseBars;
+        private SolviTra.Classes.DoubleBufferedPanel pnlPhaseBars;
         private System.Windows.Forms.TrackBar tkbFrame;
         private System.Windows.Forms.TabControl tabSide;
         private System.Windows.Forms.TabPage tabText;
@@ -464,6 +475,7 @@ namespace SolviTra
         private System.Windows.Forms.GroupBox grpTimeTemp;
         private System.Windows.Forms.ComboBox cboFormat;
         private System.Windows.Forms.CheckBox cbxFlashColon;
+        private System.Windows.Forms.ComboBox cboTimeTempSize;
         private System.Windows.Forms.TabPage tabDraw;
         private System.Windows.Forms.TabPage tabImage;
         private System.Windows.Forms.TabPage tabVideo;

@@ -41,10 +41,13 @@ namespace SolviTra
             {
                 cboFormat.Items.Add(item);
             }
-            cboFont.Items.AddRange(SignFonts.GetFontNames());
+            foreach (string signFontName in SignFonts.GetFontNames())
+            {
+                cboFont.Items.Add(new FontGroup(signFontName, true));
+            }
             foreach (FontFamily family in Global.InstalledFonts.Families)
             {
-                cboFont.Items.Add(family.Name);
+                cboFont.Items.Add(new FontGroup(family.Name, false));
             }
             m_ImageEdit = new ImageEdit(this);
             m_ImageEdit.Redraw += SignMessage_Changed;
@@ -432,7 +435,7 @@ namespace SolviTra
             tbxText.Lines = text != null ? text.GetTextChars() : new string[0];
             if (text != null)
             {
-                cboFont.SelectedItem = text.IsSignFont ? text.SignFontName : text.FontFamily.Name;
+                cboFont.SelectedIndex = cboFont.FindStringExact(text.IsSignFont ? text.SignFontName : text.FontFamily.Name);
                 nudFontSize.Value = Math.Max(nudFontSize.Minimum, Math.Min(nudFontSize.Maximum, (decimal)text.FontSize));
             }
             grpTimeTemp.Enabled = dynamicText != null;
@@ -447,6 +450,12 @@ namespace SolviTra
                     }
                 }
                 cbxFlashColon.Checked = dynamicText.FlashColon;
+                cboTimeTempSize.Items.Clear();
+                foreach (float size in new DynamicTextFontSizeCollection(dynamicText.SignFontName))
+                {
+                    cboTimeTempSize.Items.Add(size);
+                }
+                cboTimeTempSize.SelectedItem = dynamicText.FontSize;
             }
             m_LoadingEditor = false;
         }
@@ -478,19 +487,23 @@ namespace SolviTra
             {
                 return;
             }
-            string fontName = (string)cboFont.SelectedItem;
-            float fontSize = (float)nudFontSize.Value;
-            text.IsSignFont = Array.IndexOf(SignFonts.GetFontNames(), fontName) >= 0;
-            if (text.IsSignFont)
+            FontGroup fontGroup = (FontGroup)cboFont.SelectedItem;
+            float fontSize = float.Parse((string)fontGroup.FontPoints[0]);
+            foreach (string point in fontGroup.FontPoints)
             {
-                text.SignFontName = fontName;
-                float[] sizes = SignFonts.GetPointSizesFloat(fontName);
-                fontSize = Array.FindLast(sizes, size => size <= fontSize);
-                fontSize = fontSize > 0 ? fontSize : sizes[0];
+                if (float.Parse(point) <= (float)nudFontSize.Value)
+                {
+                    fontSize = float.Parse(point);
+                }
+            }
+            text.IsSignFont = fontGroup.IsSignFont;
+            if (fontGroup.IsSignFont)
+            {
+                text.SignFontName = fontGroup.SignFontName;
             }
             else
             {
-                text.FontFamily = new FontFamily(fontName);
+                text.FontFamily = fontGroup.FontFamily;
             }
             text.FontSize = fontSize;
             ContentChanged();
@@ -523,6 +536,19 @@ namespace SolviTra
             if (!m_LoadingEditor && dynamicText != null)
             {
                 dynamicText.FlashColon = cbxFlashColon.Checked;
+                ContentChanged();
+            }
+        }
+
+        /// <summary>
+        /// A size of the time/temperature layer's sign font, which also sets its character spacing.
+        /// </summary>
+        private void cboTimeTempSize_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ContentDynamicText dynamicText = Global.LayerContent as ContentDynamicText;
+            if (!m_LoadingEditor && dynamicText != null && cboTimeTempSize.SelectedItem != null)
+            {
+                dynamicText.FontSize = (float)cboTimeTempSize.SelectedItem;
                 ContentChanged();
             }
         }
