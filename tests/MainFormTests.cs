@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SolviTra;
+using SolviTra.Controls;
 using Xunit;
 
 namespace Tests
@@ -74,6 +76,35 @@ namespace Tests
                     using (MainForm mainForm = new MainForm())
                     {
                         Assert.Equal("000096000032" + "0030RGB", Global.SignProfile.Profile);
+                    }
+                });
+            }
+        }
+
+        [Fact]
+        public void ChosenSignProfileBecomesTheSignTheViewerShows()
+        {
+            using (new TempDatabase())
+            {
+                WinForms.Run(() =>
+                {
+                    using (MainForm mainForm = StartEditor())
+                    {
+                        WinForms.Answer<SignProfiles>(dialog =>
+                        {
+                            WinForms.Get<Button>(dialog, "btnNew").PerformClick();
+                            WinForms.Get<TextBox>(dialog, "tbxPixelWidth").Text = "64";
+                            WinForms.Get<TextBox>(dialog, "tbxPixelHeight").Text = "16";
+                            WinForms.Get<Button>(dialog, "btnInsert").PerformClick();
+                            ListView profiles = WinForms.Get<ListView>(dialog, "lvwSignProfiles");
+                            profiles.Items[profiles.Items.Count - 1].Checked = true;
+                            WinForms.Get<Button>(dialog, "btnOk").PerformClick();
+                        });
+                        WinForms.Menu(mainForm, "mnuToolsSignProfiles").PerformClick();
+                        Assert.Equal(new Size(64, 16), new Size(Global.SignProfile.PixelWidth, Global.SignProfile.PixelHeight));
+                        Assert.Same(Global.SignProfile, Global.SignMessage.SignProfile);
+                        SignViewer signViewer = WinForms.Get<SignViewer>(mainForm, "signViewer");
+                        Assert.Equal(new Size(64 * signViewer.ScaleFactor, 16 * signViewer.ScaleFactor), signViewer.Size);
                     }
                 });
             }

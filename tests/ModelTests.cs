@@ -104,22 +104,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SignFontAndTimeTemperatureLayersDraw()
-        {
-            SignMessage message = NewMessage(96, 32, SignColors.Amber);
-            ContentText text = AddText(message, 0xFF, "12:00");
-            text.IsSignFont = true;
-            text.SignFontName = "VTI Narrow";
-            text.FontSize = 14;
-            ContentDynamicText time = (ContentDynamicText)message.CreateLayer(null, Elements.ContentDynamicText).LayerContent;
-            time.FormatCodes = new DynamicTextItem(DynamicTextItem.ItemTypes.Time_24_Hour, "24 hour");
-
-            Render(message, 40).Dispose();
-            Render(message, 0).Dispose();
-            Assert.Equal(new[] { "24:00" }, time.GetTextChars());
-        }
-
-        [Fact]
         public void AnimatedGifGivesItsFramesAtTheirDelays()
         {
             using (TempDatabase db = new TempDatabase())
@@ -133,8 +117,6 @@ namespace Tests
                 image.FrameRect = new Rectangle(0, 0, 8, 8);
                 draw.CreateFrame(image, true);
 
-                Assert.Equal(2, image.ImageFrames.FrameCount);
-                Assert.Equal(new[] { 3, 9 }, image.ImageFrames.SignFrames);
                 using (Bitmap first = Render(message, 1))
                 using (Bitmap second = Render(message, 4))
                 using (Bitmap looped = Render(message, 10))

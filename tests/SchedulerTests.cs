@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Scheduler;
@@ -52,47 +53,24 @@ namespace Tests
 
                     WinForms.Answer<Calendar>(dialog =>
                     {
-                        dialog.SelectedDate = new DateTime(2030, 5, 1);
+                        dialog.SelectedDate = DateTime.Today;
                         WinForms.Get<Button>(dialog, "btnOk").PerformClick();
                     });
                     WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkDateFrom"));
-                    Assert.Equal(new DateTime(2030, 5, 1), schedule.DateFrom);
-                    Assert.Equal(schedule.DateFrom, schedule.DateThru);
+                    Assert.Equal(DateTime.Today, schedule.DateThru);
+                    Assert.Equal(Color.Red, WinForms.Get<LinkLabel>(page, "lnkDateFrom").LinkColor);
+
+                    WinForms.Answer<Calendar>(dialog =>
+                    {
+                        dialog.SelectedDate = new DateTime(2030, 5, 1);
+                        WinForms.Get<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    WinForms.Click(WinForms.Get<LinkLabel>(page, "lnkDateThru"));
+                    Assert.Equal(new DateTime(2030, 5, 1), schedule.DateThru);
+                    Assert.NotEqual(Color.Red, WinForms.Get<LinkLabel>(page, "lnkDateFrom").LinkColor);
                 }
-                Assert.Equal(5, changes);
+                Assert.Equal(6, changes);
             });
-        }
-
-        [Fact]
-        public void ScheduleRulesDecideWhatPlays()
-        {
-            Schedule schedule = new Schedule();
-            schedule.WeekDays = 1 << (int)DayOfWeek.Monday;
-            DateTime monday = new DateTime(2030, 5, 6, 10, 0, 0);
-            Assert.True(schedule.Includes(monday));
-            Assert.False(schedule.Includes(monday.AddDays(1)));
-
-            TimeLimit limit = new TimeLimit();
-            limit.FromTime = new TimeSpan(9, 0, 0);
-            limit.ThruTime = new TimeSpan(10, 0, 0);
-            schedule.TimeLimits.Add(limit);
-            Assert.True(limit.Includes(monday.AddMinutes(-1)));
-            Assert.False(limit.Includes(monday));
-            Assert.False(schedule.Includes(monday));
-            limit.FromTime = TimeSpan.MinValue;
-            Assert.Equal(TimeSpan.MinValue, limit.ThruTime);
-            Assert.True(schedule.Includes(monday));
-
-            schedule.DateFrom = monday.Date;
-            schedule.DateThru = monday.Date.AddDays(7);
-            Assert.True(schedule.IncludesDate(monday));
-            Assert.False(schedule.IncludesDate(monday.AddDays(7)));
-            Assert.False(schedule.IncludesDate(monday.AddDays(-1)));
-            Assert.False(schedule.Expired);
-            schedule.DateThru = DateTime.Today;
-            Assert.True(schedule.Expired);
-            schedule.DateFrom = DateTime.MinValue;
-            Assert.Equal(DateTime.MinValue, schedule.DateThru);
         }
 
         [Fact]

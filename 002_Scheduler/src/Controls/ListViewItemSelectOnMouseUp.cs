@@ -9,9 +9,12 @@ namespace Scheduler.Controls
     /// </summary>
     class ListViewItemSelectOnMouseUp : ListViewItem
     {
+        private bool m_SelectedAtMouseDown;
+
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
-            if (!IsSelected)
+            m_SelectedAtMouseDown = IsSelected;
+            if (!m_SelectedAtMouseDown)
             {
                 base.OnMouseLeftButtonDown(e);
             }
@@ -19,10 +22,11 @@ namespace Scheduler.Controls
 
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
-            if (IsSelected)
+            if (m_SelectedAtMouseDown)
             {
                 base.OnMouseLeftButtonDown(e);
             }
+            m_SelectedAtMouseDown = false;
             base.OnMouseLeftButtonUp(e);
         }
     }
