@@ -488,12 +488,13 @@ namespace SolviTra
                 return;
             }
             FontGroup fontGroup = (FontGroup)cboFont.SelectedItem;
-            float fontSize = float.Parse((string)fontGroup.FontPoints[0]);
+            float fontSize = 0;
             foreach (string point in fontGroup.FontPoints)
             {
-                if (float.Parse(point) <= (float)nudFontSize.Value)
+                float size = float.Parse(point);
+                if (fontSize == 0 || size <= (float)nudFontSize.Value)
                 {
-                    fontSize = float.Parse(point);
+                    fontSize = size;
                 }
             }
             text.IsSignFont = fontGroup.IsSignFont;
