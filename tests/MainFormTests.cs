@@ -168,6 +168,8 @@ namespace Tests
                         Assert.Equal(Elements.ContentColor, LayerTypes()[2]);
                         Assert.Same(layer(1), layer(2).m_LinkedLayer);
                         Assert.Equal(layer(1).FrameCount, layer(2).WaitFrames);
+                        WinForms.Raise(Bars(mainForm)[1], "SetFrames", new FrameCountEventArgs(new[] { Phases.Show }, new[] { 150 }));
+                        Assert.Equal(layer(1).FrameCount, layer(2).WaitFrames);
                     }
                 });
             }

@@ -65,6 +65,7 @@ namespace Tests
                         fontList.SelectedIndex = fontList.FindStringExact("VTI Narrow");
                         Assert.True(text.IsSignFont);
                         Assert.Equal(12, text.FontSize);
+                        Assert.Equal(12, WinForms.Get<NumericUpDown>(mainForm, "nudFontSize").Value);
 
                         MainFormTests.SaveAs(mainForm, "Codes");
                         WinForms.Menu(mainForm, "mnuFileNew").PerformClick();

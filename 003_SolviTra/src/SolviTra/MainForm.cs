@@ -264,13 +264,13 @@ namespace SolviTra
         {
             if (Global.SignMessage != null)
             {
-                Global.SignMessage.FramesChanged -= SignMessage_Changed;
+                Global.SignMessage.FramesChanged -= SignMessage_FramesChanged;
                 Global.SignMessage.LayerSelected -= SignMessage_Changed;
                 Global.SignMessage.Modified -= SignMessage_Modified;
             }
             Global.SignMessage = signMessage;
             m_MessageName = name;
-            signMessage.FramesChanged += SignMessage_Changed;
+            signMessage.FramesChanged += SignMessage_FramesChanged;
             signMessage.LayerSelected += SignMessage_Changed;
             signMessage.Modified += SignMessage_Modified;
 
@@ -416,6 +416,18 @@ namespace SolviTra
             settings.Save();
         }
 
+        /// <summary>
+        /// Keep each linked layer where the layer below it now puts it, from the bottom layer up.
+        /// </summary>
+        private void SignMessage_FramesChanged(object sender, EventArgs e)
+        {
+            foreach (MessageLayer messageLayer in Global.SignMessage.MessageLayers)
+            {
+                messageLayer.LayerContent.ReAlign();
+            }
+            SignMessage_Changed(sender, e);
+        }
+
         private void SignMessage_Changed(object sender, EventArgs e)
         {
             UpdatePhaseBars();
@@ -507,6 +519,7 @@ namespace SolviTra
                 text.FontFamily = fontGroup.FontFamily;
             }
             text.FontSize = fontSize;
+            nudFontSize.Value = Math.Max(nudFontSize.Minimum, Math.Min(nudFontSize.Maximum, (decimal)fontSize));
             ContentChanged();
         }
 
