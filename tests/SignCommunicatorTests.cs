@@ -62,11 +62,16 @@ namespace Tests
             return Schedules.GetScheduledMessageList();
         }
 
-        private SignCommunicator StartSend(SerialLink link, string[] messageFiles)
+        private SignCommunicator StartSend(SerialLink link, string[] messageFiles, bool textWriters = true)
         {
             SignCommunicator communicator = null;
             communicator = CreateCommunicator(link.HostPort,
                 (s, e) => communicator.SendSchedule(Common.DatabasePath("Scheduler", "Messages.xml"), messageFiles));
+            if (!textWriters)
+            {
+                communicator.SendDataTextWriter = null;
+                communicator.ReceiveTextWriter = null;
+            }
             communicator.Connect();
             return communicator;
         }
@@ -121,7 +126,7 @@ namespace Tests
                 string[] messageFiles = MakeScheduledMessages(96, 32);
                 link.StartSign(64, 16);
 
-                SignCommunicator communicator = StartSend(link, messageFiles);
+                SignCommunicator communicator = StartSend(link, messageFiles, false);
                 Assert.True(m_Done.WaitOne(60000));
                 communicator.Close();
 

@@ -88,7 +88,8 @@ namespace SerialSignCommunicator
                     {
                         // Raising other process
                         m_SingleInstanceChecker.RaiseOtherProcess();
-                        Close();
+                        Application.Current.Shutdown();
+                        return;
                     }
                 }
 
@@ -97,7 +98,7 @@ namespace SerialSignCommunicator
             catch (Exception ex)
             {
                 MessageBox.Show(this, ex.Message, "Fatal Error", MessageBoxButton.OK, MessageBoxImage.Error);
-                Close();
+                Application.Current.Shutdown();
             }
         }
 
@@ -151,7 +152,7 @@ namespace SerialSignCommunicator
             {
                 if (HandleFileNotFoundException(e))
                 {
-                    Close();
+                    Application.Current.Shutdown();
                 }
                 else
                 {

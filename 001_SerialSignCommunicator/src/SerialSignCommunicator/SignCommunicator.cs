@@ -363,7 +363,10 @@ namespace SerialSignCommunicator
 
         bytes[iIndex] = (byte)m_SerialPort.ReadByte();
         DebugWriteByte(bytes, iIndex);
-        WriteByteToTextWriter(m_ReceiveTextWriter, bytes, iIndex);
+        if (m_ReceiveTextWriter != null)
+        {
+          WriteByteToTextWriter(m_ReceiveTextWriter, bytes, iIndex);
+        }
         iIndex++;
       }
     }
@@ -826,14 +829,20 @@ namespace SerialSignCommunicator
 
     void SendSchedulerFile(string filePath)
     {
-      m_SendDataTextWriter.WriteLine(String.Format("\n Sending Scheduler header {0}", Path.GetFileName(filePath)));
+      if (m_SendDataTextWriter != null)
+      {
+        m_SendDataTextWriter.WriteLine(String.Format("\n Sending Scheduler header {0}", Path.GetFileName(filePath)));
+      }
       EMCRecord record = new ScheduleRecord(filePath);
       SendFile(record,filePath,0);
     }
 
     void SendMessageFile(string filePath)
     {
-      m_SendDataTextWriter.WriteLine(String.Format("\n Sending Message header {0}", Path.GetFileName(filePath)));
+      if (m_SendDataTextWriter != null)
+      {
+        m_SendDataTextWriter.WriteLine(String.Format("\n Sending Message header {0}", Path.GetFileName(filePath)));
+      }
       EMCRecord record = new MessageRecord(filePath);      
       SendFile(record, filePath, 0);
     }
@@ -928,6 +937,7 @@ namespace SerialSignCommunicator
 
     private void ResetTask()
     {
+      uint receiveTimeOut = m_ReceiveTimeOut;
       try
       {
         SendAutoBaud();
@@ -960,6 +970,7 @@ namespace SerialSignCommunicator
       }
       finally
       {
+        m_ReceiveTimeOut = receiveTimeOut;
         if (m_SerialPort.IsOpen)
         {
           m_SerialPort.Close();
@@ -969,6 +980,7 @@ namespace SerialSignCommunicator
 
     private void ClearMemoryTask()
     {
+      uint receiveTimeOut = m_ReceiveTimeOut;
       try
       {
         SendAutoBaud();
@@ -1002,6 +1014,7 @@ namespace SerialSignCommunicator
       }
       finally
       {
+        m_ReceiveTimeOut = receiveTimeOut;
         if (m_SerialPort.IsOpen)
         {
           m_SerialPort.Close();
