@@ -102,6 +102,10 @@ namespace Tests
                 Assert.Equal(new TimeSpan(18, 0, 0), backLimit.ThruTime);
 
                 Assert.Empty(Schedules.GetScheduledMessageList());
+
+                System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+                document.LoadXml("<Schedule WeekDays=\"1\"><!-- mornings --><TimeLimit FromTime=\"06:00:00\" /></Schedule>");
+                Assert.Single(new Schedule(document.DocumentElement).TimeLimits);
             }
         }
     }

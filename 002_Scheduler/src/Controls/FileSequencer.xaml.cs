@@ -80,7 +80,7 @@ namespace Scheduler.Controls
                 }
             }
             //remove the items
-            for (int i = removedItems.Count - 1; i >= 0; i--)
+            for (int i = 0; i < removedItems.Count; i++)
             {
                 m_FileNames.Remove(removedItems[i]);
                 if (destination == null)

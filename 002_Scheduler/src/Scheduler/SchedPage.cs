@@ -227,6 +227,8 @@ namespace Scheduler
 				GetPageValues();
 				DoValueChanged();
 			}
+
+			time.Dispose();
 		}
 
 		private void lnkDateFrom_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -39,7 +39,7 @@ namespace SolviTra
 
     public char GetValue(string name, char dftval)
     {
-      char returnVal = '\0';
+      char returnVal = dftval;
       string attr = GetValue(name);
       if (attr.Length == 1)
       {

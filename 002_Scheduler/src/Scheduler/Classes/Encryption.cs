@@ -90,7 +90,7 @@ namespace SolviTra
       }
       finally
       {
-        if (File.Exists(temp))
+        if (File.Exists(temp) && File.Exists(filePath))
         {
           File.Delete(temp);
         }

@@ -43,8 +43,7 @@ namespace SolviTra
       }
       WeekDays = iWeekDays;
 
-      for (XmlElement element = (XmlElement)xmlElement.FirstChild;
-      				element != null; element = (XmlElement)element.NextSibling)
+      foreach (XmlElement element in xmlElement.SelectNodes("TimeLimit"))
       {
         if (element.Name == "TimeLimit")
         {

@@ -44,7 +44,7 @@ namespace SolviTra
             }                
             this.WeekDays = n;
 
-            for (XmlElement element = (XmlElement) xmlElement.FirstChild; element != null; element = (XmlElement) element.NextSibling)
+            foreach (XmlElement element in xmlElement.SelectNodes("TimeLimit"))
             {
                 if (element.Name == "TimeLimit")
                 {
