@@ -11,7 +11,7 @@ namespace Tests
     [Collection("Database")]
     public class FillTests
     {
-        private static void ColorFill(MainForm mainForm, System.Action<SelectColor> choose)
+        internal static void ColorFill(MainForm mainForm, System.Action<SelectColor> choose)
         {
             WinForms.Answer<SelectColor>(dialog =>
             {
@@ -127,6 +127,8 @@ namespace Tests
                     using (MainForm mainForm = MainFormTests.StartEditor())
                     {
                         ContentImage first = new ContentImage(Global.LayerContent);
+                        first.Resource = "missing.png";
+                        Assert.Null(new ContentImage(first).Bitmap);
                         first.MakeResource(MakePicture(db.Root, Color.Blue));
                         Global.MessageLayer.LayerContent = first;
                         string green = MakePicture(Path.Combine(db.Root, "Database"), Color.Lime);

@@ -54,9 +54,13 @@ namespace Tests
             WinForms.Menu(mainForm, "mnuFileSaveAs").PerformClick();
         }
 
+        /// <summary>
+        /// Open a message as File → Open does: by its name in the messages folder, or by a full path.
+        /// </summary>
         internal static void Open(MainForm mainForm, string name)
         {
-            typeof(MainForm).GetMethod("OpenMessage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, new object[] { name });
+            string path = Path.IsPathRooted(name) ? name : Common.DatabasePath("Messages", name + Common.ExtnSignMsg);
+            typeof(MainForm).GetMethod("OpenMessage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, new object[] { path });
         }
 
         [Fact]
@@ -66,6 +70,12 @@ namespace Tests
             {
                 WinForms.Run(() =>
                 {
+                    WinForms.Answer<SignParams>(dialog => dialog.Close());
+                    using (SignProfiles signProfiles = new SignProfiles())
+                    {
+                        signProfiles.LoadXmlFile();
+                        Assert.Null(signProfiles.GetSignProfile());
+                    }
                     using (MainForm mainForm = StartEditor())
                     {
                         Assert.Equal("000096000032" + "0030RGB", Global.SignProfile.Profile);
@@ -157,6 +167,7 @@ namespace Tests
                         NewLayer(mainForm, "rbnBackground");
                         Bars(mainForm)[1].UpdateLinkMenuOptions();
                         ((ToolStripMenuItem)WinForms.Field<ToolStripMenuItem>(Bars(mainForm)[1], "menuLink").DropDownItems[2]).Checked = true;
+                        FillTests.ColorFill(mainForm, dialog => { });
                         SaveAs(mainForm, "Linked");
                         Open(mainForm, "Linked");
                         Assert.Same(layer(0), layer(1).m_LinkedLayer);
@@ -178,7 +189,7 @@ namespace Tests
         [Fact]
         public void SavedMessageOpensWithItsLayersAndCaptions()
         {
-            using (new TempDatabase())
+            using (TempDatabase db = new TempDatabase())
             {
                 WinForms.Run(() =>
                 {
@@ -201,6 +212,13 @@ namespace Tests
                         Assert.Equal(new[] { Elements.ContentText, Elements.ContentColor }, LayerTypes());
                         Assert.Equal("Backdrop", ((MessageLayer)Global.SignMessage.MessageLayers[1]).LayerContent.Caption);
                         Assert.Equal("Backdrop", Bars(mainForm)[1].ToString());
+
+                        string moved = Path.Combine(db.Root, "Moved" + Common.ExtnSignMsg);
+                        File.Move(Common.DatabasePath("Messages", "Hello" + Common.ExtnSignMsg), moved);
+                        WinForms.Menu(mainForm, "mnuFileNew").PerformClick();
+                        Open(mainForm, moved);
+                        Assert.Equal("Backdrop", ((MessageLayer)Global.SignMessage.MessageLayers[1]).LayerContent.Caption);
+                        Assert.Equal("SolviTra - Moved", mainForm.Text);
                     }
                 });
             }

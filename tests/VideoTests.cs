@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using SolviTra;
+using SolviTra.Classes;
 using SolviTra.Controls;
 using Xunit;
 
@@ -34,6 +35,27 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Whether the action shows a message box (which is then closed).
+        /// </summary>
+        private static bool ShowsMessageBox(Action action)
+        {
+            bool shown = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    shown = true;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return shown;
+        }
+
         [Fact]
         public void ClipLoadedIntoVideoEditIsImportedAsFramesThatDrawAndSave()
         {
@@ -49,6 +71,21 @@ namespace Tests
                         Assert.True(videoEdit.SetVideo(MakeClip(db.Root)));
                         Assert.Equal(10, WinForms.Get<NumericUpDown>(videoEdit, "numericUpDownNumFrames").Value);
                         Assert.Equal(new Size(64, 32), WinForms.Field<Size>(videoEdit, "m_VideoSize"));
+
+                        WinForms.Get<NumericUpDown>(videoEdit, "numericUpDownCurrentFrame").Value = 7;
+                        Assert.False(ShowsMessageBox(videoEdit.Play));
+
+                        string folder = Environment.CurrentDirectory;
+                        Environment.CurrentDirectory = db.Root;
+                        try
+                        {
+                            Assert.ThrowsAny<Exception>(() => VideoConverter.ConvertVideo(Path.Combine(db.Root, "clip.mp4"), db.Root, 10, Size.Empty,
+                                TimeSpan.Zero, TimeSpan.FromSeconds(1)).GetAwaiter().GetResult());
+                        }
+                        finally
+                        {
+                            Environment.CurrentDirectory = folder;
+                        }
 
                         ContentVideo video = null;
                         videoEdit.VideoImported += (sender, e) => video = e.videoLayer;

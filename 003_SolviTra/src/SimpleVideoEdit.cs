@@ -539,9 +539,9 @@ namespace SolviTra.Controls
                 retryCount++;
                 Thread.Sleep(10);
             }
-            while (vlcControl.Position != position && retryCount < 100);
+            while (Math.Abs(vlcControl.Position - position) > FrameToPosition(1) && retryCount < 100);
 
-            if (vlcControl.Position != position)
+            if (Math.Abs(vlcControl.Position - position) > FrameToPosition(1))
             {
                 MessageBox.Show("Error playing video");
             }
@@ -628,6 +628,7 @@ namespace SolviTra.Controls
 
                 SetVideo(dialog.FileName);
             }
+            dialog.Dispose();
         }
         
         private void Stop()
@@ -982,6 +983,10 @@ namespace SolviTra.Controls
                 if (fileDropList.Count == 1)
                 {
                     result = IsVideoFile(fileDropList[0]);
+                }
+                else
+                {
+                    result = false;
                 }
             }
 

@@ -159,6 +159,18 @@ namespace SolviTra.Classes
                         abort = true;
                     }
                 }
+                else
+                {
+                    if (process != null)
+                    {
+                        if (!process.HasExited)
+                        {
+                            process.Kill();
+                        }
+                        process.Close();
+                    }
+                    throw;
+                }
             }
             finally
             {

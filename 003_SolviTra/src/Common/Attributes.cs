@@ -53,7 +53,7 @@ namespace SolviTra
 
 		public char GetValue(string name, char dftval)
 		{
-			char val = '\0';
+			char val = dftval;
 			string strVal = GetValue(name);
 
 			if (strVal.Length == 1)

@@ -359,7 +359,7 @@ namespace SolviTra
 			}
 
             // Save current bitmap when it changes from the last one
-			if (!BitmapArray.EqualTo(newBitmapArray))
+			if (BitmapArray != null && !BitmapArray.EqualTo(newBitmapArray))
             {
                 ImageCount++;
 

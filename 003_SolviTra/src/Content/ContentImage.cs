@@ -16,7 +16,10 @@ namespace SolviTra
         public ContentImage(ContentImage contentImage) 
             : base(contentImage)
         {
-            m_Bitmap = new Bitmap(contentImage.Bitmap);
+            if (contentImage.Bitmap != null)
+            {
+                m_Bitmap = new Bitmap(contentImage.Bitmap);
+            }
         }
 
         public ContentImage(XmlElement xmlElement) : base(xmlElement) { }

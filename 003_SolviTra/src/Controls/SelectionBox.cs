@@ -69,6 +69,7 @@ namespace SolviTra.Controls
             Region r1 = new Region(outer);
             Region r2 = new Region(inner);
             r1.Xor(r2);
+            r2.Dispose();
             var oldRegion = Region;
             m_Parent.Invalidate();           
             Region = r1;

@@ -41,6 +41,7 @@ namespace SolviTra
 			Caption = layerContent.Caption;
 			Resource = layerContent.Resource;
 			DrawWindow = layerContent.DrawWindow;
+			StartAlign = layerContent.StartAlign;
 			WaitFrames = layerContent.WaitFrames;
 			LoadFrames = layerContent.LoadFrames;
 			LoadEffect = layerContent.LoadEffect;

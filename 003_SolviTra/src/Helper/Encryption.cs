@@ -152,7 +152,7 @@ namespace SolviTra
 			}
 			finally
 			{
-                if (File.Exists(tempFile))
+                if (File.Exists(tempFile) && File.Exists(filePath))
 				{
 					File.Delete(tempFile);
 				}

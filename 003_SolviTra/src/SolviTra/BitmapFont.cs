@@ -92,6 +92,7 @@ namespace SolviTra
 				}
 				gOne.Dispose();
 				brush.Dispose();
+				font.Dispose();
 
 				this.CharHeight = maxY - minY + 1;
 				this.BitmapChars = new Bitmap(totalWidth, this.CharHeight);
@@ -103,10 +104,12 @@ namespace SolviTra
 					Rectangle rDest = new Rectangle(this.CharStart[i], 0, bmp.Width, this.CharHeight);
 					gAll.DrawImage(bmp, rDest, rSrc, GraphicsUnit.Pixel);
 					this.CharWidth[i] = bmp.Width;
+					bmp.Dispose();
 					if (i < this.CharStart.Length - 1)
 						this.CharStart[i + 1] = this.CharStart[i] + this.CharWidth[i];
 				}
 				gAll.Dispose();
+				bmpOne.Dispose();
 			}
 
 			public BitmapStyle(BitmapFont owner, string filePath, FontStyle style)
@@ -114,8 +117,11 @@ namespace SolviTra
 				this.Owner = owner;
 				this.FontStyle = style;
 
-				System.IO.Stream s = new FileStream(filePath, FileMode.Open);
-				this.BitmapChars = new Bitmap(s);
+				System.IO.Stream s = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+				using (Bitmap bitmap = new Bitmap(s))
+				{
+					this.BitmapChars = new Bitmap(bitmap);
+				}
 				this.CharHeight = this.BitmapChars.Height;
 
 				byte[] b = new byte[this.CharWidth.Length];
@@ -452,6 +458,7 @@ namespace SolviTra
 			// draw char
 			color = this.ColorValue.GetColor(maskAlpha);
 			int width = DrawChar(g, bmpChar, x2, y2, color, mask);
+			bmpChar.Dispose();
 			return width + totalBorder;
 		}
 
@@ -487,6 +494,7 @@ namespace SolviTra
 				attr.SetRemapTable(map);
 
 				g.DrawImage(bmpChar, rect, 0, 0, width, height, GraphicsUnit.Pixel, attr);
+				attr.Dispose();
 				g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
 
 				g.ResetClip();

@@ -420,6 +420,10 @@ namespace SolviTra
     public void DrawBackground()
     {
       Bitmap bitmap = new Bitmap(pbxImage.Width, pbxImage.Height);
+      if (pbxImage.BackgroundImage != null)
+      {
+        pbxImage.BackgroundImage.Dispose();
+      }
       pbxImage.BackgroundImage = bitmap;
       HatchBrush hatchBrush = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.White, Color.Silver);
 
@@ -450,6 +454,10 @@ namespace SolviTra
       BitmapArray bitmapArray;
       Rectangle rectNew, rect;
 
+      if (pbxImage.Image != null)
+      {
+        pbxImage.Image.Dispose();
+      }
       if (Global.SignProfile.SignColor == SignColors.RGB || !cbxSignFilter.Checked)
       {
         pbxImage.Image = new Bitmap(bitmap);

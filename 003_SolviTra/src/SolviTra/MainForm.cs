@@ -59,6 +59,11 @@ namespace SolviTra
             using (SignProfiles signProfiles = new SignProfiles())
             {
                 signProfiles.LoadXmlFile();
+                if (signProfiles.GetSignProfile() == null)
+                {
+                    // The first run's sign parameters were not given: there is no sign to edit for.
+                    Environment.Exit(0);
+                }
                 Global.SignProfile = signProfiles.GetSignProfile();
             }
             NewMessage();
@@ -230,11 +235,11 @@ namespace SolviTra
             signMessage.IsModified = false;
         }
 
-        private void OpenMessage(string name)
+        private void OpenMessage(string path)
         {
-            string xml = Encryption.FileLoad(Common.DatabasePath("Messages", name + Common.ExtnSignMsg));
+            string xml = Encryption.FileLoad(path);
             SignMessage signMessage = new SignMessage(xml);
-            SetMessage(signMessage, name);
+            SetMessage(signMessage, Path.GetFileNameWithoutExtension(path));
             LinkLayers();
             signMessage.IsModified = false;
         }
@@ -778,7 +783,7 @@ namespace SolviTra
                 dialog.Filter = "Messages (*" + Common.ExtnSignMsg + ")|*" + Common.ExtnSignMsg;
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    OpenMessage(Path.GetFileNameWithoutExtension(dialog.FileName));
+                    OpenMessage(dialog.FileName);
                     RedrawViewer();
                 }
             }
@@ -819,7 +824,7 @@ namespace SolviTra
             {
                 if (importZipFile.ShowDialog(this) == DialogResult.OK && importZipFile.MessagePath != null)
                 {
-                    OpenMessage(Path.GetFileNameWithoutExtension(importZipFile.MessagePath));
+                    OpenMessage(importZipFile.MessagePath);
                     RedrawViewer();
                 }
             }

@@ -111,6 +111,7 @@ namespace SolviTra
 			graphics.Clear(color);
 			Rectangle rect = new Rectangle(0,0,bitmap.Width-1,bitmap.Height-1);
 			graphics.DrawRectangle(Pens.Black,rect);
+			graphics.Dispose();
 			imlUserColors.Images.Add(bitmap);
 			return index;
 		}
@@ -424,6 +425,7 @@ namespace SolviTra
 			if (e.CancelEdit) return;
 
 			e.Node.Text = name;
+			e.Node.Name = name;
 			UserColor nc = (UserColor)e.Node.Tag;
 			nc.Name = name;
 			tmrUserColors.Start();

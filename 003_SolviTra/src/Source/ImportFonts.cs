@@ -81,8 +81,11 @@ namespace SolviTra
 
 			pbxFontChars.Width = B.Width * 4;
 			pbxFontChars.Height = B.Height * 4;
+			if (pbxFontChars.Image != null)
+				pbxFontChars.Image.Dispose();
 			pbxFontChars.Image = new Bitmap(pbxFontChars.Width, pbxFontChars.Height);
 			BitmapArray C1 = new BitmapArray(B);
+			B.Dispose();
 			C1.DrawScaled(pbxFontChars.Image as Bitmap, true);
 			pbxFontChars.Refresh();
 		}

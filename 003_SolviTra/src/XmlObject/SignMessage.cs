@@ -525,7 +525,7 @@ namespace SolviTra
                     num++;
                     if (num > 10)
                     {
-                        flag = true;
+                        throw;
                     }
                 }
             }

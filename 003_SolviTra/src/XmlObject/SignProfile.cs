@@ -33,8 +33,8 @@ namespace SolviTra
             System.Drawing.Size size = System.Drawing.Size.Empty;
             size.Width = base.Attributes.GetValue("TileWidth", 0);
             size.Height = base.Attributes.GetValue("TileHeight", 0);
-            base.Attributes.GetValue("TileName", "Not specified");
-            this.Tile = new TileSize(TileSize.Undefined);
+            string tileName = base.Attributes.GetValue("TileName", "Not specified");
+            this.Tile = size.IsEmpty ? new TileSize(TileSize.Undefined) : new TileSize(size, tileName);
             XmlElement xmlElement2 = xmlElement["TileSize"];
             if (xmlElement2 != null)
             {

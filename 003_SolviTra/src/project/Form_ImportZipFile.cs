@@ -142,9 +142,10 @@ namespace SolviTra
 				btnImport.Enabled = false;
 
 				// Open the zip file for loading
-				ICSharpCode.SharpZipLib.Zip.ZipFile zipFile = new ICSharpCode.SharpZipLib.Zip.ZipFile(filePath);
-				
-				ImportSignMessage(zipFile);
+				using (ICSharpCode.SharpZipLib.Zip.ZipFile zipFile = new ICSharpCode.SharpZipLib.Zip.ZipFile(filePath))
+				{
+					ImportSignMessage(zipFile);
+				}
 
 				btnCancel.DialogResult = DialogResult.OK;
 				btnCancel.Text = "Close";

@@ -144,6 +144,7 @@ namespace SolviTra
         {
             base.WriteAttributes(writer);
             SolviTra.Attributes.SetValue(writer, "Value", ToString());
+            SolviTra.Attributes.SetValue(writer, "Alpha", Alpha.ToString("X2"));
         }
     }
 }

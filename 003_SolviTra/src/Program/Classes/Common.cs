@@ -161,7 +161,7 @@ namespace SolviTra
 
         public static System.IO.MemoryStream LoadMemoryStream(string filePath)
         {
-            FileStream fileStream = new FileStream(filePath, System.IO.FileMode.Open);
+            FileStream fileStream = new FileStream(filePath, System.IO.FileMode.Open, FileAccess.Read);
             byte[] buf = new byte[fileStream.Length];
             fileStream.Read(buf, 0, (int)fileStream.Length);
             fileStream.Close();

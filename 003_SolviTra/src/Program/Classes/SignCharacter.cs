@@ -261,6 +261,7 @@ namespace SolviTra.Classes
                 imageAttributes.SetRemapTable(colorMap);
 
                 g.DrawImage(m_Bitmap, rect, 0, 0, width, height, GraphicsUnit.Pixel, imageAttributes);
+                imageAttributes.Dispose();
                 g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
                 g.ResetClip();
             }

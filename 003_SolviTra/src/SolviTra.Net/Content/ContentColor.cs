@@ -118,6 +118,7 @@ namespace SolviTra
             Rectangle rectangle = new Rectangle(width / 2 - r, height / 2 - r, r * 2, r * 2);
             SolidBrush brush = new SolidBrush(color);
             g.FillPie(brush, rectangle, -90, sweep);
+            brush.Dispose();
         }
 
         public override string ToString()

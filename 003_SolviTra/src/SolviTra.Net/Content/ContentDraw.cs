@@ -56,6 +56,7 @@ namespace SolviTra
                 if (drawingFrame != null) 
                 {
                     CreateFrame(drawingFrame, false); 
+                    drawingFrame = null;
                 }
             }
         }

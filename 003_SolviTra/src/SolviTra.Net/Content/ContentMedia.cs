@@ -86,6 +86,14 @@ namespace SolviTra
                     m_WindowRect.X, m_WindowRect.Y, m_WindowRect.Width, m_WindowRect.Height, GraphicsUnit.Pixel);
 
                 }
+                if (Global.SignProfile.Monochrome)
+                {
+                    bitmapIm.Dispose();
+                }
+            }
+            if (iattr != null)
+            {
+                iattr.Dispose();
             }
 
             if (frame % 500 == 0) { GC.Collect(); }

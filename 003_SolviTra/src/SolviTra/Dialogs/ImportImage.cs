@@ -84,6 +84,10 @@ namespace SolviTra
 
             // Draw background
             Bitmap bitmap = new Bitmap(pbxImage.Width, pbxImage.Height);
+            if (pbxImage.BackgroundImage != null)
+            {
+                pbxImage.BackgroundImage.Dispose();
+            }
             pbxImage.BackgroundImage = bitmap;
             HatchBrush hatchBrush = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.White, Color.Silver);
             Graphics graphics = Graphics.FromImage(bitmap);
@@ -101,6 +105,10 @@ namespace SolviTra
             BitmapArray bitmapArray;
 
             // Show the image as is, or filtered to the sign color
+            if (pbxImage.Image != null)
+            {
+                pbxImage.Image.Dispose();
+            }
             if (Global.SignProfile.SignColor == SignColors.RGB || cbxSignColors.Checked == false)
             {
                 pbxImage.Image = new Bitmap(ContentImage.Bitmap);

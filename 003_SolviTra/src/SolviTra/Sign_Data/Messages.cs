@@ -72,8 +72,14 @@ namespace SolviTra
             XmlTextWriter writer = new XmlTextWriter(fs, null);
             writer.Formatting = Formatting.Indented;
 
-            _messages.WriteXmlFile(writer);
-            writer.Close();
+            try
+            {
+                _messages.WriteXmlFile(writer);
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
 
         public override void WriteInnerXml(XmlTextWriter writer)

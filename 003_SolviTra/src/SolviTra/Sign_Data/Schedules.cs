@@ -22,6 +22,8 @@ namespace SolviTra
         public Schedules(Schedules schedules) : base(schedules)
         {
             this.Active = schedules.Active;
+            this.GroupName = schedules.GroupName;
+            this.FileTime = schedules.FileTime;
 
             foreach(Schedule _inSchedule in schedules.SchedList)
             {

@@ -143,13 +143,17 @@ namespace SolviTra
 				}
 			}
 			g.Dispose();
+			brush.Dispose();
 		}
 
 		private void DrawEllipse(Graphics g, SolidBrush brush, Rectangle rect)
 		{
 			if (LineWidth > 0)
 			{
-				g.DrawEllipse(new Pen(brush, LineWidth), rect);
+				using (Pen pen = new Pen(brush, LineWidth))
+				{
+					g.DrawEllipse(pen, rect);
+				}
 			}
 			else
 			{
@@ -182,13 +186,17 @@ namespace SolviTra
 
 			Pen pen = new Pen(brush, LineWidth);
 			g.DrawLine(pen, start, end);
+			pen.Dispose();
 		}
 
 		private void DrawRectangle(Graphics g, SolidBrush brush, Rectangle rect)
 		{
 			if (LineWidth > 0)
 			{
-				g.DrawRectangle(new Pen(brush, LineWidth), rect);
+				using (Pen pen = new Pen(brush, LineWidth))
+				{
+					g.DrawRectangle(pen, rect);
+				}
 			}
 			else
 			{
@@ -204,12 +212,16 @@ namespace SolviTra
 
 			if (LineWidth > 0)
 			{
-				g.DrawPath(new Pen(brush, LineWidth), path);
+				using (Pen pen = new Pen(brush, LineWidth))
+				{
+					g.DrawPath(pen, path);
+				}
 			}
 			else
 			{
 				g.FillPath(brush, path);
 			}
+			path.Dispose();
 		}
 
 		public override void InflateOutline(ref Rectangle outline)

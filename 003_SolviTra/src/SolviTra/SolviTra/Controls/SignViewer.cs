@@ -202,6 +202,7 @@ namespace SolviTra
             if (Global.SignProfile.SignColor != SignColors.RGB)
             {
                 bitmapArray = new BitmapArray(bitmap);
+                bitmap.Dispose();
                 bitmap = bitmapArray.Monochrome(Global.SignProfile.SignColor);
             }
 
@@ -386,6 +387,7 @@ namespace SolviTra
                 ShowDrawWindow(graphics, pen, selected);
             }
             graphics.Dispose();
+            pen.Dispose();
         }
 
         private void pbxSignViewer_Click(object sender, EventArgs e)

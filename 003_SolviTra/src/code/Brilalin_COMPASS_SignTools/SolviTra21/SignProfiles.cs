@@ -183,6 +183,8 @@ namespace SolviTra
 		{
 			if (!File.Exists(ProfilesPath))
 				CreateDefaultProfile();
+			if (!File.Exists(ProfilesPath))
+				return;
 			ListViewItem selectedItem = null;
 			string xml = Encryption.FileLoad(ProfilesPath, null);
 			XmlDocument doc = new XmlDocument();

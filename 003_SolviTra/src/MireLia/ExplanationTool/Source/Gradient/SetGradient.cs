@@ -181,6 +181,7 @@ namespace SolviTra {
 					Color cc = Color.FromArgb(255, cValue.GetColor());
 					SolidBrush brush = new SolidBrush(cc);
 					e.Graphics.FillRectangle(brush, rect);
+					brush.Dispose();
 					e.Graphics.DrawRectangle(Pens.Black, rect);
 				} else {
 					e.Graphics.DrawString("No Color", Font, Brushes.Black, e.Bounds);
