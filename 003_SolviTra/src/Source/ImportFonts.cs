@@ -82,7 +82,9 @@ namespace SolviTra
 			pbxFontChars.Width = B.Width * 4;
 			pbxFontChars.Height = B.Height * 4;
 			if (pbxFontChars.Image != null)
+			{
 				pbxFontChars.Image.Dispose();
+			}
 			pbxFontChars.Image = new Bitmap(pbxFontChars.Width, pbxFontChars.Height);
 			BitmapArray C1 = new BitmapArray(B);
 			B.Dispose();
