@@ -117,7 +117,7 @@ namespace SolviTra
 
         /// <summary>
         /// Write the open message for the sign into the scheduler folder: .sqt when it has
-        /// time/temperature layers (the sign draws those), else .scb; and its preview beside it.
+        /// time/temperature layers (the sign draws those), else .scb; and its preview beside the saved message.
         /// </summary>
         private void ExportMessage()
         {
