@@ -59,12 +59,13 @@ namespace SolviTra
             using (SignProfiles signProfiles = new SignProfiles())
             {
                 signProfiles.LoadXmlFile();
-                if (signProfiles.GetSignProfile() == null)
+                SignProfile signProfile = signProfiles.GetSignProfile();
+                if (signProfile == null)
                 {
                     // The first run's sign parameters were not given: there is no sign to edit for.
                     Environment.Exit(0);
                 }
-                Global.SignProfile = signProfiles.GetSignProfile();
+                Global.SignProfile = signProfile;
             }
             NewMessage();
         }

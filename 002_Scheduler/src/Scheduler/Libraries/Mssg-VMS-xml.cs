@@ -43,7 +43,7 @@ namespace SolviTra
       }
       WeekDays = iWeekDays;
 
-      foreach (XmlElement element in xmlElement.SelectNodes("TimeLimit"))
+      foreach (XmlElement element in xmlElement.SelectNodes("*"))
       {
         if (element.Name == "TimeLimit")
         {

@@ -44,7 +44,7 @@ namespace SolviTra
             }                
             this.WeekDays = n;
 
-            foreach (XmlElement element in xmlElement.SelectNodes("TimeLimit"))
+            foreach (XmlElement element in xmlElement.SelectNodes("*"))
             {
                 if (element.Name == "TimeLimit")
                 {
