@@ -210,7 +210,6 @@ namespace SerialSignCommunicator
                     {
                         try
                         {
-                            baudrate = 0;
                             baudrate = int.Parse(node.InnerText);
                             SetBaudRate(baudrate);
                         }
@@ -485,20 +484,20 @@ namespace SerialSignCommunicator
 
             if (totalBytes != 0)
             {
-                value = (double)bytesSent / (double)totalBytes;
+                value = (double)bytesSent / totalBytes;
             }
 
             m_FileSendingProgressBar.Value = value;
 
             // Figure out the overall percent done.
-            int bitRate = (int)(m_SignCommunicator.BaudRate);
+            int bitRate = m_SignCommunicator.BaudRate;
             bitRate /= 10;
 
             double totalEstimatedSecondsToSend = 0;
 
             if (bitRate > 0 && m_TotalDataSize > 0)
             {
-                totalEstimatedSecondsToSend = (double)m_TotalDataSize / (double)bitRate;
+                totalEstimatedSecondsToSend = (double)m_TotalDataSize / bitRate;
             }
             totalEstimatedSecondsToSend += (SignCommunicator.ExtraSecondsPerFile * m_NumFilesToSend);
 
@@ -506,7 +505,7 @@ namespace SerialSignCommunicator
             double totalEstimatedSecondsSent = 0;
             if (bitRate > 0 && totalDataSent > 0)
             {
-                totalEstimatedSecondsSent = (double)totalDataSent / (double)bitRate;
+                totalEstimatedSecondsSent = (double)totalDataSent / bitRate;
             }
             totalEstimatedSecondsSent += (SignCommunicator.ExtraSecondsPerFile * m_FilesSent);
             totalEstimatedSecondsSent += additionalSecondsPast;
@@ -514,7 +513,7 @@ namespace SerialSignCommunicator
             value = 1.0;
             if (totalEstimatedSecondsToSend != 0)
             {
-                value = (double)totalEstimatedSecondsSent / (double)totalEstimatedSecondsToSend;
+                value = totalEstimatedSecondsSent / totalEstimatedSecondsToSend;
             }
 
             OverallProgressBar.Value = value;

@@ -88,7 +88,7 @@ namespace SerialSignCommunicator
 
         public override void ReadData(byte[] dataBytes)
         {
-            int ind = 0 - 2;
+            int ind = -2;
             Function = ReadUInt16(dataBytes, ind += 2);
             Intensity = ReadUInt16(dataBytes, ind += 2);
             MaxRed = ReadUInt16(dataBytes, ind += 2);

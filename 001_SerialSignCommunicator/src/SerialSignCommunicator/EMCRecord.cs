@@ -78,7 +78,7 @@ namespace SerialSignCommunicator
         {
             m_Filename = filename;
             m_UnpaddedFilename = filename;
-            m_Version = (uint)0x10005343;
+            m_Version = 0x10005343;
 
             m_PostHeaderSize = 0;
         }
@@ -112,14 +112,12 @@ namespace SerialSignCommunicator
         public static uint GetFileSize(string filePath)
         {
             FileInfo info = new FileInfo(filePath);
-            UInt32 t = 0;
             long length = info.Length;
 
             if (length > uint.MaxValue)
                 throw new FileTooLargeException();
 
-            t = (uint)length;
-            return t;
+            return (uint)length;
         }
 
         public static uint GetFileLastWriteTime(string filePath)
@@ -287,7 +285,7 @@ namespace SerialSignCommunicator
                     sendRecordBytes[i] = m_Filename[i];
                 }
 
-                InsertUInt32((uint)m_DataLength, sendRecordBytes, i);
+                InsertUInt32(m_DataLength, sendRecordBytes, i);
 
                 byte[] retBytes = new byte[PreHeaderSize + m_PostHeaderSize];
                 sendPostHeaderBytes.CopyTo(retBytes, 0);

@@ -374,17 +374,17 @@ namespace SerialSignCommunicator
     private EMCRecord ReadNextRecord()
     {
       EMCRecord record = new HeaderRecord();
-      byte[] bytes1 = new byte[record.PreHeaderSize];
+      byte[] preHeaderBytes = new byte[record.PreHeaderSize];
 
-      ReadBytes(bytes1);
-      record.ReadPreheader(bytes1);
+      ReadBytes(preHeaderBytes);
+      record.ReadPreheader(preHeaderBytes);
 
-      byte[] bytes2 = new byte[record.PostHeaderSize];
-      ReadBytes(bytes2);
+      byte[] postHeaderBytes = new byte[record.PostHeaderSize];
+      ReadBytes(postHeaderBytes);
 
       if( record.NameLength <= EMCRecord.MaxNameLength )
       {
-        record.ReadPostHeader(bytes2);
+        record.ReadPostHeader(postHeaderBytes);
       }
       else
       {
@@ -404,12 +404,12 @@ namespace SerialSignCommunicator
       }
 
 
-      int iSize = bytes1.Count() + bytes2.Count() + dataBytes.Count();
+      int iSize = preHeaderBytes.Count() + postHeaderBytes.Count() + dataBytes.Count();
       byte[] bytes = new byte[iSize];
  
-      bytes1.CopyTo(bytes, 0);
-      bytes2.CopyTo(bytes, bytes1.Count());
-      dataBytes.CopyTo(bytes, bytes1.Count() + bytes2.Count());
+      preHeaderBytes.CopyTo(bytes, 0);
+      postHeaderBytes.CopyTo(bytes, preHeaderBytes.Count());
+      dataBytes.CopyTo(bytes, preHeaderBytes.Count() + postHeaderBytes.Count());
 
       UInt32 iCrc = record.GetCRC(bytes);
 
@@ -574,8 +574,8 @@ namespace SerialSignCommunicator
       DateTime start = DateTime.Now;
       TimeSpan pastTime = new TimeSpan();
 
-      double extraSecondsPast = (double)AverageResponseTime / 1000.0;
-      double additionSeconds = (double)PreventSignSenilityTime/1000.0;
+      double extraSecondsPast = AverageResponseTime / 1000.0;
+      double additionSeconds = PreventSignSenilityTime/1000.0;
       
       do
       {
@@ -654,13 +654,12 @@ namespace SerialSignCommunicator
         long iTotalBytesRead = 0;
 
         byte[] bytes = new byte[1024];
-        int iCount = 0;
         
         int iRead = 0;
 
         do
         {
-          iRead = fileStream.Read(bytes, iCount, 1024);
+          iRead = fileStream.Read(bytes, 0, 1024);
 
           if (iRead != 0)
           {            
