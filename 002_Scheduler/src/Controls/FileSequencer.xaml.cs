@@ -109,13 +109,13 @@ namespace Scheduler.Controls
             if (e.Data.GetDataPresent(m_DragDropFormatName)) //same drag&drop object
             {
                 IList<object> draggedItems =  e.Data.GetData(m_DragDropFormatName) as IList<object>;
-                ListViewItem fileCabinetItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
+                ListViewItem listViewItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
                 FileGroupHeader header = FindAncestor<FileGroupHeader>((DependencyObject)e.OriginalSource);
                 if (draggedItems != null)
                 {
-                    if (fileCabinetItem != null) //whether drag is dropped onto a list item
+                    if (listViewItem != null) //whether drag is dropped onto a list item
                     {
-						var destination = listView.ItemContainerGenerator.ItemFromContainer (fileCabinetItem) as string;
+						var destination = listView.ItemContainerGenerator.ItemFromContainer (listViewItem) as string;
 						if (destination != null)
 						{
 							MoveToIndexOf (draggedItems, destination);
@@ -160,8 +160,7 @@ namespace Scheduler.Controls
 
         private void ListViewPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Point position = e.GetPosition(listView);
-            m_StartPoint = position;
+            m_StartPoint = e.GetPosition(listView);
         }
 
         private void InitializeAdorner()
@@ -218,9 +217,9 @@ namespace Scheduler.Controls
 
         private void BeginDrag(MouseEventArgs e)
         {
-            ListViewItem fileCabinetItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
-            if (fileCabinetItem == null) return;
-            if (!fileCabinetItem.IsSelected) return;
+            ListViewItem listViewItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
+            if (listViewItem == null) return;
+            if (!listViewItem.IsSelected) return;
 
             InitializeAdorner();
             this.listView.PreviewDragOver += new System.Windows.DragEventHandler(ListViewDragOver);

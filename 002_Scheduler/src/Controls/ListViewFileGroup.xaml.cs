@@ -37,7 +37,7 @@ namespace Scheduler.Controls
             m_GroupName = groupName;
             m_IsChecked = isChecked;
             PropertyChanged += propertyChanged;
-            String schedulesName = m_FileName + ".scx";
+            String schedulesName = m_FileName + SolviTra.Common.ExtnSchedXml;
             String schedulesPath = SolviTra.Common.DatabasePath("Scheduler", schedulesName);
             m_Schedules = SolviTra.Schedules.LoadXmlFile(schedulesPath);
         }
@@ -257,15 +257,14 @@ namespace Scheduler.Controls
         {
             if (e.Data.GetDataPresent("ListViewFileGroupItemFormat")) //same drag&drop object
             {
-                IList<object> draggedItems = null;
-                draggedItems = e.Data.GetData("ListViewFileGroupItemFormat") as IList<object>;
-                ListViewItem fileCabinetItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
+                IList<object> draggedItems = e.Data.GetData("ListViewFileGroupItemFormat") as IList<object>;
+                ListViewItem listViewItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
                 FileGroupHeader header = FindAncestor<FileGroupHeader>((DependencyObject)e.OriginalSource);
                 if (draggedItems != null)
                 {
-                    if (fileCabinetItem != null) //whether drag is dropped onto a list item
+                    if (listViewItem != null) //whether drag is dropped onto a list item
                     {
-                        ListViewFileGroupItem targetFile = listView.ItemContainerGenerator.ItemFromContainer(fileCabinetItem) as ListViewFileGroupItem;
+                        ListViewFileGroupItem targetFile = listView.ItemContainerGenerator.ItemFromContainer(listViewItem) as ListViewFileGroupItem;
                         if (targetFile != null)
                         {
                             foreach (var item in draggedItems)
@@ -350,8 +349,7 @@ namespace Scheduler.Controls
 
         private void ListViewPreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Point position = e.GetPosition(listView);
-            m_StartPoint = position;
+            m_StartPoint = e.GetPosition(listView);
         }
 
         private void InitializeAdorner()
@@ -408,9 +406,9 @@ namespace Scheduler.Controls
 
         private void BeginDrag(MouseEventArgs e)
         {
-            ListViewItem fileCabinetItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
-            if (fileCabinetItem == null) return;
-            if(!fileCabinetItem.IsSelected) return;
+            ListViewItem listViewItem = FindAncestor<ListViewItem>((DependencyObject)e.OriginalSource);
+            if (listViewItem == null) return;
+            if(!listViewItem.IsSelected) return;
 
             InitializeAdorner();
             this.listView.PreviewDragOver +=new System.Windows.DragEventHandler(ListViewDragOver);
