@@ -14,7 +14,7 @@ namespace SerialSignCommunicator
             : base(filePath)
         {
             string ext = Path.GetExtension(filePath);
-            IsDynamicText = ext == ".sqt";
+            IsDynamicText = ext == SolviTra.Common.ExtnSchedDynamicText;
         }
 
         public override EMCRecordType GetRecordType() 
