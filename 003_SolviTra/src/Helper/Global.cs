@@ -53,7 +53,7 @@ namespace SolviTra
             }
         }
 
-        public static PhaseBars PhaseBarsx
+        public static PhaseBars PhaseBars
         {
             get
             {

@@ -85,27 +85,27 @@ namespace SolviTra
             }
             else
             {
-                int num = frame;
-                if (num >= this.LayerContent.WaitFrames)
+                int phaseFrame = frame;
+                if (phaseFrame >= this.LayerContent.WaitFrames)
                 {
-                    num -= this.LayerContent.WaitFrames;
-                    if (this.LayerContent.LoadFrames > 0 && num <= this.LayerContent.LoadFrames)
+                    phaseFrame -= this.LayerContent.WaitFrames;
+                    if (this.LayerContent.LoadFrames > 0 && phaseFrame <= this.LayerContent.LoadFrames)
                     {
-                        this.LayerContent.Draw(bitmap, Phases.Load, num);
+                        this.LayerContent.Draw(bitmap, Phases.Load, phaseFrame);
                     }
                     else
                     {
-                        num -= this.LayerContent.LoadFrames;
-                        if (num <= this.LayerContent.ShowFrames)
+                        phaseFrame -= this.LayerContent.LoadFrames;
+                        if (phaseFrame <= this.LayerContent.ShowFrames)
                         {
-                            this.LayerContent.Draw(bitmap, Phases.Show, num);
+                            this.LayerContent.Draw(bitmap, Phases.Show, phaseFrame);
                         }
                         else
                         {
-                            num -= this.LayerContent.ShowFrames;
-                            if (num <= this.LayerContent.ExitFrames)
+                            phaseFrame -= this.LayerContent.ShowFrames;
+                            if (phaseFrame <= this.LayerContent.ExitFrames)
                             {
-                                this.LayerContent.Draw(bitmap, Phases.Exit, num);
+                                this.LayerContent.Draw(bitmap, Phases.Exit, phaseFrame);
                             }
                         }
                     }
@@ -177,22 +177,22 @@ namespace SolviTra
 
         public void GetPhaseOffsets(System.Collections.ArrayList phaseOffsets)
         {
-            int num = 0;
+            int offset = 0;
             if (this.LayerContent.WaitFrames > 0)
             {
-                num = this.GetPhaseOffset(phaseOffsets, num + this.LayerContent.WaitFrames * 2);
+                offset = this.GetPhaseOffset(phaseOffsets, offset + this.LayerContent.WaitFrames * 2);
             }
             if (this.LayerContent.LoadFrames > 0)
             {
-                num = this.GetPhaseOffset(phaseOffsets, num + this.LayerContent.LoadFrames * 2);
+                offset = this.GetPhaseOffset(phaseOffsets, offset + this.LayerContent.LoadFrames * 2);
             }
             if (this.LayerContent.ShowFrames > 0)
             {
-                num = this.GetPhaseOffset(phaseOffsets, num + this.LayerContent.ShowFrames * 2);
+                offset = this.GetPhaseOffset(phaseOffsets, offset + this.LayerContent.ShowFrames * 2);
             }
             if (this.LayerContent.ExitFrames > 0)
             {
-                num = this.GetPhaseOffset(phaseOffsets, num + this.LayerContent.ExitFrames * 2);
+                offset = this.GetPhaseOffset(phaseOffsets, offset + this.LayerContent.ExitFrames * 2);
             }
         }
 

@@ -35,10 +35,10 @@ namespace SolviTra
             : base(xmlElement)
         {
             this.PreviewFrame = base.Attributes.GetValue("PreviewFrame", 0);
-            string value = base.Attributes.GetValue("Profile");
-            if (value != "")
+            string profile = base.Attributes.GetValue("Profile");
+            if (profile != "")
             {
-                Global.SignProfile = (this.m_SignProfile = new SignProfile(value));
+                Global.SignProfile = (this.m_SignProfile = new SignProfile(profile));
             }
             for (XmlElement firstChild = (XmlElement)xmlElement.FirstChild; firstChild != null; firstChild = (XmlElement)firstChild.NextSibling)
             {
@@ -228,15 +228,15 @@ namespace SolviTra
         {
             get
             {
-                int num = 0;
+                int maxFrames = 0;
                 foreach (MessageLayer messageLayer in this.MessageLayers)
                 {
-                    if (num < messageLayer.FrameCount)
+                    if (maxFrames < messageLayer.FrameCount)
                     {
-                        num = messageLayer.FrameCount;
+                        maxFrames = messageLayer.FrameCount;
                     }
                 }
-                return num;
+                return maxFrames;
             }
         }
 
@@ -244,15 +244,15 @@ namespace SolviTra
         {
             get
             {
-                int num = 0;
+                int maxFrames = 0;
                 foreach (MessageLayer messageLayer in this.MessageLayers)
                 {
-                    if (this.MessageLayers.IndexOf(messageLayer) > 0 && num < messageLayer.FrameCount)
+                    if (this.MessageLayers.IndexOf(messageLayer) > 0 && maxFrames < messageLayer.FrameCount)
                     {
-                        num = messageLayer.FrameCount;
+                        maxFrames = messageLayer.FrameCount;
                     }
                 }
-                return num;
+                return maxFrames;
             }
         }
 
@@ -401,7 +401,7 @@ namespace SolviTra
                         {
                             if (bitmap != null)
                             {
-                                ((System.IDisposable)bitmap).Dispose();
+                                bitmap.Dispose();
                             }
                         }
                     }
@@ -450,14 +450,14 @@ namespace SolviTra
         public MessageLayer InsertLayer(MessageLayer before, MessageLayer messageLayer)
         {
             messageLayer.Owner = this;
-            int num = this.MessageLayers.IndexOf(before);
-            if (num < 0)
+            int index = this.MessageLayers.IndexOf(before);
+            if (index < 0)
             {
                 this.MessageLayers.Add(messageLayer);
             }
             else
             {
-                this.MessageLayers.Insert(num, messageLayer);
+                this.MessageLayers.Insert(index, messageLayer);
             }
             this.FrameCountChanged();
             this.IsModified = true;
@@ -466,17 +466,17 @@ namespace SolviTra
 
         public void MoveLayer(MessageLayer messageLayer, bool moveDown)
         {
-            int num = this.MessageLayers.IndexOf(messageLayer);
+            int index = this.MessageLayers.IndexOf(messageLayer);
             this.MessageLayers.Remove(messageLayer);
             if (moveDown)
             {
-                num--;
+                index--;
             }
             else
             {
-                num++;
+                index++;
             }
-            this.MessageLayers.Insert(num, messageLayer);
+            this.MessageLayers.Insert(index, messageLayer);
             this.IsModified = true;
         }
 
@@ -507,34 +507,34 @@ namespace SolviTra
             }
         }
 
-        private void WringBitmapToPNG(System.Drawing.Bitmap bitmap, string filePath)
+        private void WriteBitmapToPNG(System.Drawing.Bitmap bitmap, string filePath)
         {
-            string text = System.IO.Path.ChangeExtension(filePath, ".png");
-            bool flag = false;
-            int num = 0;
-            while (!flag)
+            string path = System.IO.Path.ChangeExtension(filePath, Common.ExtnPreview);
+            bool saved = false;
+            int attempts = 0;
+            while (!saved)
             {
                 try
                 {
-                    bitmap.Save(text, ImageFormat.Png);
-                    flag = true;
+                    bitmap.Save(path, ImageFormat.Png);
+                    saved = true;
                 }
                 catch (System.Exception)
                 {
                     System.Threading.Thread.Sleep(100);
-                    num++;
-                    if (num > 10)
+                    attempts++;
+                    if (attempts > 10)
                     {
                         throw;
                     }
                 }
             }
-            text = System.IO.Path.ChangeExtension(filePath, ".bmp");
+            path = System.IO.Path.ChangeExtension(filePath, ".bmp");
             try
             {
-                if (System.IO.File.Exists(text))
+                if (System.IO.File.Exists(path))
                 {
-                    System.IO.File.Delete(text);
+                    System.IO.File.Delete(path);
                 }
             }
             catch (System.Exception)
@@ -548,24 +548,24 @@ namespace SolviTra
             {
                 using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
                 {
-                    int num = this.PreviewFrame;
-                    if (num > this.MaxLayerFrames)
+                    int frame = this.PreviewFrame;
+                    if (frame > this.MaxLayerFrames)
                     {
-                        num = 0;
+                        frame = 0;
                     }
                     graphics.Clear(System.Drawing.Color.Black);
-                    this.Draw(graphics, num, true, false);
+                    this.Draw(graphics, frame, true, false);
                     if (this.SignProfile.SignColor != SignColors.RGB)
                     {
                         BitmapArray bitmapArray = new BitmapArray(bitmap);
                         using (System.Drawing.Bitmap monoBitmap = bitmapArray.Monochrome(this.SignProfile.SignColor))
                         {
-                            this.WringBitmapToPNG(monoBitmap, filePath);
+                            this.WriteBitmapToPNG(monoBitmap, filePath);
                         }
                     }
                     else
                     {
-                        this.WringBitmapToPNG(bitmap, filePath);
+                        this.WriteBitmapToPNG(bitmap, filePath);
                     }
                 }
             }

@@ -35,10 +35,10 @@ namespace SolviTra
             size.Height = base.Attributes.GetValue("TileHeight", 0);
             string tileName = base.Attributes.GetValue("TileName", "Not specified");
             this.Tile = size.IsEmpty ? new TileSize(TileSize.Undefined) : new TileSize(size, tileName);
-            XmlElement xmlElement2 = xmlElement["TileSize"];
-            if (xmlElement2 != null)
+            XmlElement tileSizeElement = xmlElement["TileSize"];
+            if (tileSizeElement != null)
             {
-                this.Tile = new TileSize(xmlElement2);
+                this.Tile = new TileSize(tileSizeElement);
             }
         }
 
@@ -47,8 +47,8 @@ namespace SolviTra
             this.PixelWidth = System.Int32.Parse(profile.Substring(0, 6));
             this.PixelHeight = System.Int32.Parse(profile.Substring(6, 6));
             this.FrameRate = System.Int32.Parse(profile.Substring(12, 4));
-            string value = profile.Substring(16);
-            this.SignColor = (SignColors)System.Enum.Parse(typeof(SignColors), value);
+            string signColor = profile.Substring(16);
+            this.SignColor = (SignColors)System.Enum.Parse(typeof(SignColors), signColor);
             this.Tile = new TileSize(TileSize.Undefined);
         }
 
@@ -76,7 +76,7 @@ namespace SolviTra
         {
             get
             {
-                return Common.DivideRounded(1000.0, (double)this.FrameRate);
+                return Common.DivideRounded(1000.0, this.FrameRate);
             }
         }
 
@@ -116,8 +116,7 @@ namespace SolviTra
         {
             get
             {
-                int num = this.PixelWidth;
-                return num.ToString("000000") + this.PixelHeight.ToString("000000") + this.FrameRate.ToString("0000") + this.SignColor.ToString();
+                return this.PixelWidth.ToString("000000") + this.PixelHeight.ToString("000000") + this.FrameRate.ToString("0000") + this.SignColor.ToString();
             }
         }
 

@@ -24,9 +24,9 @@ namespace SolviTra
         public UserColor(XmlElement xmlUserColor)
             : base(xmlUserColor)
         {
-            string value = base.Attributes.GetValue("Color");
-            int value2 = System.Int32.Parse(value, NumberStyles.AllowHexSpecifier);
-            this.Color = Color.FromArgb(value2);
+            string color = base.Attributes.GetValue("Color");
+            int argb = System.Int32.Parse(color, NumberStyles.AllowHexSpecifier);
+            this.Color = Color.FromArgb(argb);
         }
 
         public Color Color
@@ -69,7 +69,7 @@ namespace SolviTra
         {
             get
             {
-                return this.Color.ToArgb() & 16777215;
+                return this.Color.ToArgb() & 0xFFFFFF;
             }
         }
 
@@ -78,12 +78,12 @@ namespace SolviTra
             get
             {
                 ArrayList arrayList = new ArrayList();
-                string text = Common.DatabasePath("Program", "UserColors.csx");
-                if (File.Exists(text))
+                string path = Common.DatabasePath("Program", "UserColors.csx");
+                if (File.Exists(path))
                 {
-                    string text2 = Encryption.FileLoad(text, null);
+                    string xml = Encryption.FileLoad(path, null);
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.LoadXml(text2);
+                    xmlDocument.LoadXml(xml);
                     XmlElement documentElement = xmlDocument.DocumentElement;
                     for (XmlElement firstChild = (XmlElement)documentElement.FirstChild; firstChild != null; firstChild = (XmlElement)firstChild.NextSibling)
                     {
