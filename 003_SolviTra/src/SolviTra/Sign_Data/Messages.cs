@@ -54,14 +54,14 @@ namespace SolviTra
             Messages _messages = new Messages();
             foreach (Message _seqMsg in _sequence.Messages)
             {
-                string path = ((_seqMsg.Name + ".scx"));
+                string path = _seqMsg.Name + Common.ExtnSchedXml;
                 path = Common.DatabasePath("Scheduler", path);
 
-                Schedules _schedules2 = Schedules.LoadXmlFile(path);
+                Schedules _schedules = Schedules.LoadXmlFile(path);
 
-                if(_schedules2.Active)
+                if(_schedules.Active)
                 {
-                    _messages.AddMessage(_schedules2);
+                    _messages.AddMessage(_schedules);
                 }
             }
 

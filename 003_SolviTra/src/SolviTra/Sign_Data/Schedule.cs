@@ -48,7 +48,7 @@ namespace SolviTra
             {
                 if (element.Name == "TimeLimit")
                 {
-                    TimeLimit limit = new TimeLimit((XmlElement) element);
+                    TimeLimit limit = new TimeLimit(element);
                     this.TimeLimits.Add(limit);
                 }
             }
@@ -138,8 +138,8 @@ namespace SolviTra
             if ((this.WeekDays > 0) && (this.WeekDays < 0x7f))
             {
                 int day_of_week = (int)dateTime.DayOfWeek;
-                int day_bit_valule = (int)System.Math.Pow(2, (double)day_of_week);
-                if ((this.WeekDays & day_bit_valule) == 0)
+                int day_bit_value = (int)System.Math.Pow(2, day_of_week);
+                if ((this.WeekDays & day_bit_value) == 0)
                 {
                     return false;
                 }
@@ -181,20 +181,20 @@ namespace SolviTra
         public static string WeekDayStr(int weekDays, bool space)
         {
             string str = "";
-            char[] chArray1 = new char[] { 's', 'm', 't', 'w', 't', 'f', 's' };
+            char[] dayLetters = new char[] { 's', 'm', 't', 'w', 't', 'f', 's' };
             for (int i = 0; i < 7; i++)
             {
                 if (space && (i > 0))
                 {
                     str = str + " ";
                 }
-                if (((((int) 1) << i) & weekDays) == 0)
+                if (((1 << i) & weekDays) == 0)
                 {
-                    str = str + chArray1[i];
+                    str = str + dayLetters[i];
                 }
                 else
                 {
-                    str = str + char.ToUpper(chArray1[i]);
+                    str = str + char.ToUpper(dayLetters[i]);
                 }
             }
             return str;

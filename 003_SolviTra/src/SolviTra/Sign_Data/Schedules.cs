@@ -155,19 +155,19 @@ namespace SolviTra
         
         public static string[] GetScheduledMessageList()
         {
-            string[] path = FileList();
+            string[] files = FileList();
 
             List<string> messages = new List<string>();
 
-            foreach (string file in path)
+            foreach (string file in files)
             {
                 Schedules schedules = LoadXmlFile(file);
                 if (schedules.Active)
                 {
-                    string sqtFile = Path.ChangeExtension(file, ".sqt");
-                    if (!File.Exists(sqtFile))
-                        sqtFile = Path.ChangeExtension(file, ".scb");
-                    messages.Add(sqtFile);
+                    string messageFile = Path.ChangeExtension(file, Common.ExtnSchedDynamicText);
+                    if (!File.Exists(messageFile))
+                        messageFile = Path.ChangeExtension(file, Common.ExtnSchedBin);
+                    messages.Add(messageFile);
                 }
             }
 
@@ -200,7 +200,7 @@ namespace SolviTra
             sr.Close();
             writer.Close();
 
-            string file = this.Name + ".scx";
+            string file = this.Name + Common.ExtnSchedXml;
             string path = Common.DatabasePath("Scheduler", file);
 
             Encryption.FileSave(path, strOutput);
@@ -236,9 +236,9 @@ namespace SolviTra
         public override void WriteInnerXml(XmlTextWriter writer)
         {
             base.WriteInnerXml(writer);
-            foreach (Schedule schedule1 in this.SchedList)
+            foreach (Schedule schedule in this.SchedList)
             {
-                    schedule1.WriteXmlFile(writer);
+                    schedule.WriteXmlFile(writer);
             }
         }
     }
