@@ -7,15 +7,15 @@ namespace SolviTra
     {
         public static Bitmap CreateCharacterBitmap(string fontName, char c, float fontSize, bool outline)
         {
-            Bitmap v = null;
+            Bitmap bitmap = null;
 
-            font_size_entry fi = GetFontSizeData(fontName, fontSize);
-            if (fi != null)
+            font_size_entry fontSizeData = GetFontSizeData(fontName, fontSize);
+            if (fontSizeData != null)
             {
-                uint[] widths = GetFontWidths(fi, outline);
-                uint[] data = GetFontdata(fi, outline);
-                uint height = GetFontHeight(fi, outline);
-                uint wordsPerStrip = GetFontWordsPerStrip(fi, outline);
+                uint[] widths = GetFontWidths(fontSizeData, outline);
+                uint[] data = GetFontData(fontSizeData, outline);
+                uint height = GetFontHeight(fontSizeData, outline);
+                uint wordsPerStrip = GetFontWordsPerStrip(fontSizeData, outline);
 
                 Color transparent = Color.FromArgb(0, 0, 0, 0);
 
@@ -26,7 +26,7 @@ namespace SolviTra
 
                 if ((data != null) && (widths != null) && (c >= 0))
                 {
-                    int index = GetCharacterIndex(fi, c);
+                    int index = GetCharacterIndex(fontSizeData, c);
 
                     uint width = 0;
                     if ((index >= 0) && (index < widths.Length))
@@ -36,24 +36,23 @@ namespace SolviTra
                         {
                             uint data_index = GetFontDataIndexStart(index, data, widths, wordsPerStrip);
 
-                            v = new Bitmap((int)width, (int)height);
-                            if (fi.YInverted)
+                            bitmap = new Bitmap((int)width, (int)height);
+                            if (fontSizeData.YInverted)
                             {
                                 for (uint i = 0; i < width; i++)
                                 {
                                     for (uint j = 0; j < height; j++)
                                     {
-                                        uint test = j / fi.WordSize;
-                                        if (test < wordsPerStrip)
+                                        uint word = j / fontSizeData.WordSize;
+                                        if (word < wordsPerStrip)
                                         {
-                                            test = wordsPerStrip - test - 1;
-                                            uint d = (data_index + test + (i * wordsPerStrip));
-                                            int b = (int)(j % fi.WordSize);
+                                            word = wordsPerStrip - word - 1;
+                                            uint d = (data_index + word + (i * wordsPerStrip));
+                                            int b = (int)(j % fontSizeData.WordSize);
 
                                             bool colorThis = (c != 0x7f) && ((data[d] & (1 << b)) != 0);
-                                            uint pos_j = j;
-                                            pos_j = height - j - 1;
-                                            v.SetPixel((int)i, (int)pos_j, colorThis ? Color.White : transparent);
+                                            uint pos_j = height - j - 1;
+                                            bitmap.SetPixel((int)i, (int)pos_j, colorThis ? Color.White : transparent);
                                         }
                                     }
                                 }
@@ -64,14 +63,14 @@ namespace SolviTra
                                 {
                                     for (uint j = 0; j < height; j++)
                                     {
-                                        uint test = j / fi.WordSize;
-                                        if (test < wordsPerStrip)
+                                        uint word = j / fontSizeData.WordSize;
+                                        if (word < wordsPerStrip)
                                         {
-                                            uint d = (data_index + test + (i * wordsPerStrip));
-                                            int b = (int)(j % fi.WordSize);
+                                            uint d = (data_index + word + (i * wordsPerStrip));
+                                            int b = (int)(j % fontSizeData.WordSize);
 
                                             bool colorThis = (((data[d] & (1 << b)) != 0));
-                                            v.SetPixel((int)i, (int)j, colorThis ? Color.White : transparent);
+                                            bitmap.SetPixel((int)i, (int)j, colorThis ? Color.White : transparent);
                                         }
                                     }
                                 }
@@ -80,29 +79,29 @@ namespace SolviTra
                     }
                 }
 
-                if (v == null)
+                if (bitmap == null)
                 {
                     if (widths != null)
                     {
-                        if (fi != null)
+                        if (fontSizeData != null)
                         {
-                            int index = GetCharacterIndex(fi, '.');
+                            int index = GetCharacterIndex(fontSizeData, '.');
                             if (index < 0)
-                                index = GetCharacterIndex(fi, ' ');
+                                index = GetCharacterIndex(fontSizeData, ' ');
                             if ((index >= 0) && (index < widths.Length))
                             {
-                                Color blackish = Color.White;
+                                Color white = Color.White;
                                 uint width = widths[index];
-                                v = new Bitmap((int)width, (int)height);
-                                for (int j = 0; j < v.Width; j++)
-                                    for (int i = 0; i < v.Height; i++)
-                                        v.SetPixel(j, i, blackish);
+                                bitmap = new Bitmap((int)width, (int)height);
+                                for (int j = 0; j < bitmap.Width; j++)
+                                    for (int i = 0; i < bitmap.Height; i++)
+                                        bitmap.SetPixel(j, i, white);
                             }
                         }
                     }
                 }
             }
-            return v;
+            return bitmap;
         }
     }
 }

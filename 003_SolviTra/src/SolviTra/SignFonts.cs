@@ -485,7 +485,7 @@ namespace SolviTra
             {
                 foreach (var fontSize in fontSizes)
                 {
-                    pointSizes.Add(((float)(fontSize.Key)).ToString());
+                    pointSizes.Add(fontSize.Key.ToString());
                 }
             }
             return pointSizes;
@@ -506,7 +506,7 @@ namespace SolviTra
                 int i = 0;
                 foreach (var fontSize in fontSizes)
                 {
-                    pointSizes[i++] = (float)fontSize.Key;
+                    pointSizes[i++] = fontSize.Key;
                 }
             }
 
@@ -530,9 +530,7 @@ namespace SolviTra
             fontSizes = FontTable[fontName];
             if (fontSizes != null)
             {
-                font_size_entry fontSizeData = fontSizes[(float)size];
-
-                return fontSizeData;
+                return fontSizes[size];
             }
             throw new ArgumentException("Font not found");
         }
@@ -550,7 +548,7 @@ namespace SolviTra
             }
             return null;
         }
-        private static UInt32[] GetFontdata(font_size_entry fontSizeData, bool outline)
+        private static UInt32[] GetFontData(font_size_entry fontSizeData, bool outline)
         {
             if (fontSizeData != null)
             {
@@ -607,7 +605,7 @@ namespace SolviTra
 
             if (fontSizeData != null && c < fontSizeData.CharacterMap.Length)
             {
-                return fontSizeData.CharacterMap[(int)c];
+                return fontSizeData.CharacterMap[c];
             }
 
             //Default to the invalid character in the font
@@ -620,7 +618,7 @@ namespace SolviTra
             UInt32 characterSpacing = 0;
 			
             //Find it in the specified font data
-            font_size_entry fontSizeData = GetFontSizeData(fontName, (float)fontSize);
+            font_size_entry fontSizeData = GetFontSizeData(fontName, fontSize);
             if (fontSizeData != null)
             {
                 characterSpacing = fontSizeData.CharacterSpacing;

@@ -297,7 +297,7 @@ namespace SolviTra
         {
             //
             // Backup old values
-            SavedContent = (LayerContent)Global.MessageLayer.LayerContent;
+            SavedContent = Global.MessageLayer.LayerContent;
 
             //
             // Background

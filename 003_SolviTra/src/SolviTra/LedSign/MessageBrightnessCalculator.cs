@@ -48,7 +48,7 @@ namespace SolviTra
 
             for (int i = 0; i < m_GammaTable.Length; i++)
             {
-                double x = (double)i / (double)255.0;  //has range 0 - 1
+                double x = (double)i / 255.0;  //has range 0 - 1
                 m_GammaTable[i] = Math.Pow(x, Gamma);
             }
         }
@@ -59,9 +59,9 @@ namespace SolviTra
         byte ColorValueToByte(double ColorValue)
         {
             UInt32 iValue = (UInt32)Math.Round(ColorValue);
-            byte aStuff = (byte)((iValue << 7) >> 24);
+            byte colorByte = (byte)((iValue << 7) >> 24);
 
-            return aStuff;
+            return colorByte;
         }
 
         byte ContrainColorByte(byte ColorValue, bool found)
