@@ -15,8 +15,7 @@ namespace SolviTra.Classes
 
 		public static string GetSettingsPath()
 		{
-            string CMSettingsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SolviTra");
-			return CMSettingsPath;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SolviTra");
 		}
 
 		public static string GetSettingsPathName()
