@@ -80,12 +80,12 @@ namespace SolviTra
         public override void Draw(Bitmap bitmap, Phases phase, int frame)
         {
             Rectangle rectangle = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-            RectangleF rectf1 = rectangle;
-            rectf1.Width /= Repeat;
-            rectf1.Height /= Repeat;
+            RectangleF gradientRect = rectangle;
+            gradientRect.Width /= Repeat;
+            gradientRect.Height /= Repeat;
             int alpha = EffectFadeAlpha(phase, frame);
             Color[] colorArray = GetColorArray(alpha);
-            LinearGradientBrush brush = new LinearGradientBrush(rectf1, colorArray[0], colorArray[colorArray.Length - 1], Rotate);
+            LinearGradientBrush brush = new LinearGradientBrush(gradientRect, colorArray[0], colorArray[colorArray.Length - 1], Rotate);
 
             if (colorArray.Length > 2)
             {
@@ -125,15 +125,15 @@ namespace SolviTra
         private ColorBlend GetColorBlend(Color[] colorArray)
         {
             int count = colorArray.Length;
-            float[] fa = new float[count];
-            float fm = (float)count - 1;
+            float[] positions = new float[count];
+            float lastIndex = (float)count - 1;
             for (int i = 0; i < count; i++)
             {
-                fa[i] = i / fm;
+                positions[i] = i / lastIndex;
             }
             ColorBlend colorBlend = new ColorBlend(count);
             colorBlend.Colors = colorArray;
-            colorBlend.Positions = fa;
+            colorBlend.Positions = positions;
             return colorBlend;
         }
 
